@@ -81,17 +81,17 @@ namespace MinoLin
             //Image sizes and nothing more
             switch (ThisAsset.AssetType_Enum)
             {
-                case DalnoZo.Asset.ASSET_TYPE.VIDEOS:
+                case DalnoZo.Asset.ASSET_TYPE.VIDEO:
                     c_img.Height = 109;
                     break;
 
-                case DalnoZo.Asset.ASSET_TYPE.PPTS:
-                case DalnoZo.Asset.ASSET_TYPE.BACKGROUNDS:
+                case DalnoZo.Asset.ASSET_TYPE.POWERPOINT:
+                case DalnoZo.Asset.ASSET_TYPE.BACKGROUND:
                     c_img.Height = 123;
                     break;
 
-                case DalnoZo.Asset.ASSET_TYPE.PICTURES:
-                case DalnoZo.Asset.ASSET_TYPE.PICTUREPPTS:
+                case DalnoZo.Asset.ASSET_TYPE.PHOTO:
+                case DalnoZo.Asset.ASSET_TYPE.OTHER:
                     c_img.Height = 165;
                     break;
 
@@ -120,7 +120,7 @@ namespace MinoLin
                 case CURRENT_TAB_FUNCTION.FAVORITES:
                     box_search_buttons.Visible = true;
                     box_search_buttons.Top = c_img.Bottom;
-                    ToggleFavoriteStatus(DalnoZo.Asset.FAVORITE_STATUS.IS_FAVORITED);
+                    ToggleFavoriteStatus(DalnoZo.Asset.FAVORITE_STATUS.FAVORITED);
                     break;
 
                 //Downloaded tab buttons set to visible within method "ShowVariantDownloads"
@@ -134,7 +134,7 @@ namespace MinoLin
         {
             switch (thisState)
             {
-                case DalnoZo.Asset.FAVORITE_STATUS.IS_FAVORITED:
+                case DalnoZo.Asset.FAVORITE_STATUS.FAVORITED:
                     btn_fav_unfavorite.Visible = true;
                     btn_c_favorite.Visible = false;
                     break;
@@ -157,7 +157,7 @@ namespace MinoLin
 
             switch (thisState)
             {
-                case DalnoZo.Variants.DOWNLOAD_STATE.NOT_DOWNLOADED:
+                case DalnoZo.Variants.DOWNLOAD_STATE.NONE:
                     switch (thisTab)
                     {
                         case CURRENT_TAB_FUNCTION.SEARCH:
@@ -209,7 +209,14 @@ namespace MinoLin
                     box_variantdownloads.Visible = false;
                     box_downloading.Visible = false;
 
-                    box_search_buttons.Visible = true;
+                    if (thisTab == CURRENT_TAB_FUNCTION.DOWNLOADS)
+                    {
+                        box_downloaded_buttons.Visible = true;
+                        box_downloaded_buttons.Top = c_img.Bottom;
+                        lblVariantDownloadType.Text = VariantsDownloadName;
+                    }
+                    else
+                        box_search_buttons.Visible = true;
 
                     //Must not unhide any previous boxes as the item has downloaded full
                     break;
@@ -268,7 +275,7 @@ namespace MinoLin
 
             switch (ThisAsset.AssetType_Enum)
             {
-                case DalnoZo.Asset.ASSET_TYPE.VIDEOS:
+                case DalnoZo.Asset.ASSET_TYPE.VIDEO:
                     btn_v_Variant3.Visible = true;
                     btn_v_Variant4.Visible = true;
 
@@ -323,7 +330,7 @@ namespace MinoLin
                     }
 
                     break;
-                case DalnoZo.Asset.ASSET_TYPE.PPTS:
+                case DalnoZo.Asset.ASSET_TYPE.POWERPOINT:
                     //Only 2 variants from the get go
                     btn_v_Variant1.Text = "PPT SD";
                     btn_v_Variant2.Text = "PPT HD";
@@ -351,8 +358,8 @@ namespace MinoLin
                         }
                     }
                     break;
-                case DalnoZo.Asset.ASSET_TYPE.BACKGROUNDS:
-                case DalnoZo.Asset.ASSET_TYPE.PICTUREPPTS:
+                case DalnoZo.Asset.ASSET_TYPE.BACKGROUND:
+                case DalnoZo.Asset.ASSET_TYPE.OTHER:
                     //Only 2 variants from the get go
                     btn_v_Variant1.Text = "JPG SD";
                     btn_v_Variant2.Text = "JPG HD";
@@ -383,7 +390,7 @@ namespace MinoLin
                     }
 
                     break;
-                case DalnoZo.Asset.ASSET_TYPE.PICTURES:
+                case DalnoZo.Asset.ASSET_TYPE.PHOTO:
 
                     btn_v_Variant1.Text = "JPG SD";
                     btn_v_Variant2.Text = "JPG HD";

@@ -15,13 +15,13 @@ namespace GarvoVik
 
         //Common
 		public Asset thisAsset;
-		public FentaroUI.CURRENT_TAB_FUNCTION calledFrom;
+		public SharefaithUI.CURRENT_TAB_FUNCTION calledFrom;
 		public bool IsOk;
 
         int totalPP_Previews;
         int currentPP_PreviewSpot;
 
-		public AssetPreview(Asset _thisAsset, FentaroUI.CURRENT_TAB_FUNCTION _calledFrom)
+		public AssetPreview(Asset _thisAsset, SharefaithUI.CURRENT_TAB_FUNCTION _calledFrom)
 		{
 			// Errors from any loader end here, so the window still opens. Full details are shown
 			// only in debug mode.
@@ -44,7 +44,7 @@ namespace GarvoVik
                     LoadVideoPreview();
 						break;
 
-					case Asset.ASSET_TYPE.STOCK_PHOTO:
+					case Asset.ASSET_TYPE.PHOTO:
                         lblHeading.Text = "Stock Photo Preview";
 						LoadImagePnlPreview();
 						break;
@@ -59,7 +59,7 @@ namespace GarvoVik
 						LoadImagePnlPreview();
 						break;
 
-                    case Asset.ASSET_TYPE.IMAGE:
+                    case Asset.ASSET_TYPE.OTHER:
                         lblHeading.Text = "Preview";
                         LoadImagePnlPreview();
                         break;

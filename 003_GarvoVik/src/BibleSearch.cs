@@ -26,7 +26,7 @@ namespace GarvoVik
                 var searchPhrase = searchParams.Search_Query;
                 // For an exact-phrase search the double quotes the user typed around the phrase
                 // are removed, so the quoted text is matched as one substring.
-                if (searchParams.Enum_SearchMethod == SearchParameters.SearchMethod.EXACT_PHRASE)
+                if (searchParams.Enum_SearchMethod == SearchParameters.SearchMethod.EXACT)
                     searchPhrase = searchPhrase.Replace("\"", "");
 
                 // The query is only built here; the filters run when the caller enumerates the

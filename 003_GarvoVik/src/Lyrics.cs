@@ -172,8 +172,8 @@ namespace GarvoVik
             XmlNode lyricsNode = xmlDoc.DocumentElement.SelectSingleNode("//def:Lyric", nameSpace);
 
             // Process the String Arrays
-            AuthorString = Utility.ProcessNodeStringArrays(lyricsNode, nameSpace, "Authors", "Author", Authors);
-            CopyrightString = Utility.ProcessNodeStringArrays(lyricsNode, nameSpace, "Copyright", "Copyright", Copyrights);
+            AuthorString = DalnoZo.Asset.ProcessNodeStringArrays(lyricsNode, nameSpace, "Authors", "Author", Authors);
+            CopyrightString = DalnoZo.Asset.ProcessNodeStringArrays(lyricsNode, nameSpace, "Copyright", "Copyright", Copyrights);
 
             // These fields are required: a missing element makes SelectSingleNode return null and
             // InnerText throws, failing the whole constructor.

@@ -211,10 +211,10 @@ namespace GarvoVik
 
                     //****************special node processing*****************************/
 
-                    result.AuthorString = Utility.ProcessNodeStringArrays(sitenode, nsmgr, "Authors", "Author", result.Authors);
+                    result.AuthorString = DalnoZo.Asset.ProcessNodeStringArrays(sitenode, nsmgr, "Authors", "Author", result.Authors);
                     // The Keys list is filled in place; only the authors also get a combined
                     // string kept.
-                    Utility.ProcessNodeStringArrays(sitenode, nsmgr, "Keys", "Key", result.Keys);
+                    DalnoZo.Asset.ProcessNodeStringArrays(sitenode, nsmgr, "Keys", "Key", result.Keys);
                 }
 
                 catch (Exception)

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Microsoft.Office.Interop.PowerPoint;
 using ShareFaithClient;
 using ShareFaithClient.Model;
-using MouseKeyboardActivityMonitor;
 using System.Diagnostics;
 using System.IO;
 using Microsoft.Office.Core;
@@ -94,9 +93,9 @@ namespace GarvoVik
         private RadioButton rb_search_whatsnew;
         private RadioButton rb_search_general;
         private Label label3;
-        private MinoLin.SharefaithImageControl sharefaithImageControl1;
-        private MinoLin.SharefaithImageControl sharefaithImageControl2;
-        private MinoLin.SharefaithImageControl sharefaithImageControl3;
+        private MinoLin.FentaroImageControl sharefaithImageControl1;
+        private MinoLin.FentaroImageControl sharefaithImageControl2;
+        private MinoLin.FentaroImageControl sharefaithImageControl3;
         /// <summary>
         /// Height of pnlMaster when signed in; minPanelHeight is used while the login form shows.
         /// </summary>
@@ -565,12 +564,12 @@ namespace GarvoVik
                         }
                         else
                         {
-                            current_SearchResults.SharefaithResultObjects.AddRange(theseResults.SharefaithResultObjects);
+                            current_SearchResults.FentaroResultObjects.AddRange(theseResults.FentaroResultObjects);
                         }
                         // Holds the size of this page only, not a running total. The scroll
                         // handler compares it with search_MaxPageItems to decide whether another
                         // page may exist.
-                        search_TotalReturnedResults = theseResults.SharefaithResultObjects.Count; //set count so we know how many results were returned, if it was less than the page limit then we can disable the scroll down event
+                        search_TotalReturnedResults = theseResults.FentaroResultObjects.Count; //set count so we know how many results were returned, if it was less than the page limit then we can disable the scroll down event
                         break;
 
                     case CURRENT_TAB_FUNCTION.FAVORITES:
@@ -594,7 +593,7 @@ namespace GarvoVik
                 //loop the returned results, building a new image button to support each item
                 DalnoZo.Asset tempAsset;
                 int iiii = 0;
-                foreach (DalnoZo.Asset _thisAsset in theseResults.SharefaithResultObjects)
+                foreach (DalnoZo.Asset _thisAsset in theseResults.FentaroResultObjects)
                 {
                     tempAsset = _thisAsset;
 
@@ -603,13 +602,13 @@ namespace GarvoVik
                     {
                         if (IsFavorited(tempAsset) == true)
                         {
-                            tempAsset.Favorite_Status = DalnoZo.Asset.FAVORITE_STATUS.Favorite;
+                            tempAsset.Favorite_Status = DalnoZo.Asset.FAVORITE_STATUS.FAVORITED;
                         }
                     }
 
                     //create the new image control and wire up this panels click events
                 
-                    MinoLin.SharefaithImageControl newSFImageControl = new MinoLin.SharefaithImageControl(tempAsset, functionCalled);
+                    MinoLin.FentaroImageControl newSFImageControl = new MinoLin.FentaroImageControl(tempAsset, (MinoLin.FentaroImageControl.CURRENT_TAB_FUNCTION)functionCalled);
                     WireUpImageControlEvents(functionCalled, newSFImageControl);
                     // Every other control, starting with the first one of this call, gets
                     // IMG_CONTROL_MARGIN, and the rest keep their default margin. The counter
@@ -626,7 +625,7 @@ namespace GarvoVik
                 targetResultsPanel.ResumeLayout();
 
                 //remove the no results label if the results returned any assets
-                if (theseResults.SharefaithResultObjects.Count < 1)
+                if (theseResults.FentaroResultObjects.Count < 1)
                 {
                     targetResultsPanel_NoResultsLabel.Visible = true;
                     targetResultsPanel.Visible = false;
@@ -649,7 +648,7 @@ namespace GarvoVik
 
 
         //image button events
-        private void WireUpImageControlEvents(CURRENT_TAB_FUNCTION functionCalled, MinoLin.SharefaithImageControl newSFImageControl)
+        private void WireUpImageControlEvents(CURRENT_TAB_FUNCTION functionCalled, MinoLin.FentaroImageControl newSFImageControl)
         {
             //remove event is on all control types
             newSFImageControl.RemoveBtnClicked += new EventHandler(newSFImageControl_RemoveBtnClicked);
@@ -727,7 +726,7 @@ namespace GarvoVik
                         break;
                     case "tab_downloads_Powerpoints":
                         lastTab_Downloads = "tab_downloads_Powerpoints";
-                        ProcessAndDisplayResults(CURRENT_TAB_FUNCTION.DOWNLOADS, BuildDownloadsList(DalnoZo.Asset.ASSET_TYPE.COMBO));
+                        ProcessAndDisplayResults(CURRENT_TAB_FUNCTION.DOWNLOADS, BuildDownloadsList(DalnoZo.Asset.ASSET_TYPE.POWERPOINT));
                         lbl_d_noDownloads.Text = "You have no PowerPoint downloads.";
                         tab_downloads_Photo.ToggleButtonColor(MinoLin.UI_Button.BUTTON_COLOR_STATE.LIGHT_BLUE, false);
                         tab_downloads_Backgrounds.ToggleButtonColor(MinoLin.UI_Button.BUTTON_COLOR_STATE.LIGHT_BLUE, false);
@@ -736,7 +735,7 @@ namespace GarvoVik
                         break;
                     case "tab_downloads_Videos":
                         lastTab_Downloads = "tab_downloads_Videos";
-                        ProcessAndDisplayResults(CURRENT_TAB_FUNCTION.DOWNLOADS, BuildDownloadsList(DalnoZo.Asset.ASSET_TYPE.WORSHIP_VIDEO));
+                        ProcessAndDisplayResults(CURRENT_TAB_FUNCTION.DOWNLOADS, BuildDownloadsList(DalnoZo.Asset.ASSET_TYPE.VIDEO));
                         lbl_d_noDownloads.Text = "You have no video downloads.";
                         tab_downloads_Photo.ToggleButtonColor(MinoLin.UI_Button.BUTTON_COLOR_STATE.LIGHT_BLUE, false);
                         tab_downloads_Backgrounds.ToggleButtonColor(MinoLin.UI_Button.BUTTON_COLOR_STATE.LIGHT_BLUE, false);
@@ -766,7 +765,7 @@ namespace GarvoVik
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                MinoLin.SharefaithImageControl thisControl = (MinoLin.SharefaithImageControl)sender;
+                MinoLin.FentaroImageControl thisControl = (MinoLin.FentaroImageControl)sender;
 
                 // Variants are fetched from the API only while the box is closed. The download
                 // list passed in lets the box mark variants already on disk.
@@ -805,36 +804,36 @@ namespace GarvoVik
         public  DalnoZo.AssetResultList BuildDownloadsList(DalnoZo.Asset.ASSET_TYPE thisDownloadType)
         {
             DalnoZo.AssetResultList newList = new DalnoZo.AssetResultList();
-            foreach (DalnoZo.Asset a in current_DownloadsResults.SharefaithResultObjects)
+            foreach (DalnoZo.Asset a in current_DownloadsResults.FentaroResultObjects)
             {
                 //make sure the selected variant was set and it was downloaded - DOWNLOADED
                 if (a.SelectedDownloadVariant != null)
                 {
                     switch (thisDownloadType)
                     {
-                        case DalnoZo.Asset.ASSET_TYPE.WORSHIP_VIDEO:
-                            if (a.AssetType_Enum == thisDownloadType && (a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADED || a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.CURRENLTY_DOWNLOADING))
+                        case DalnoZo.Asset.ASSET_TYPE.VIDEO:
+                            if (a.AssetType_Enum == thisDownloadType && (a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADED || a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADING))
                             {
-                                newList.SharefaithResultObjects.Add(a);
+                                newList.FentaroResultObjects.Add(a);
                             }
                             break;
                         case DalnoZo.Asset.ASSET_TYPE.PHOTO:
-                        case DalnoZo.Asset.ASSET_TYPE.ZIP:
-                            if (a.AssetType_Enum == thisDownloadType && (a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADED || a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.CURRENLTY_DOWNLOADING))
+                        case DalnoZo.Asset.ASSET_TYPE.OTHER:
+                            if (a.AssetType_Enum == thisDownloadType && (a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADED || a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADING))
                             {
-                                newList.SharefaithResultObjects.Add(a);
+                                newList.FentaroResultObjects.Add(a);
                             }
                             break;
-                        case DalnoZo.Asset.ASSET_TYPE.COMBO:
-                            if (a.AssetType_Enum == thisDownloadType && (a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADED || a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.CURRENLTY_DOWNLOADING))
+                        case DalnoZo.Asset.ASSET_TYPE.POWERPOINT:
+                            if (a.AssetType_Enum == thisDownloadType && (a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADED || a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADING))
                             {
-                                newList.SharefaithResultObjects.Add(a);
+                                newList.FentaroResultObjects.Add(a);
                             }
                             break;
                         case DalnoZo.Asset.ASSET_TYPE.BACKGROUND:
-                            if (a.AssetType_Enum == thisDownloadType && (a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADED || a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.CURRENLTY_DOWNLOADING))
+                            if (a.AssetType_Enum == thisDownloadType && (a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADED || a.SelectedDownloadVariant.DownloadState == DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADING))
                             {
-                                newList.SharefaithResultObjects.Add(a);
+                                newList.FentaroResultObjects.Add(a);
                             }
                             break;
                     }
@@ -849,17 +848,17 @@ namespace GarvoVik
             bool isError = false;
             Cursor.Current = Cursors.WaitCursor;
            
-            MinoLin.SharefaithImageControl thisControl = (MinoLin.SharefaithImageControl)sender;
+            MinoLin.FentaroImageControl thisControl = (MinoLin.FentaroImageControl)sender;
 
             try
             {
                 // The control switches to downloading before the cache lookup so the user sees
                 // feedback during the request. Every failure path that sets isError switches it
                 // back.
-                thisControl.ToggleDownloading(DalnoZo.Variants.DOWNLOAD_STATE.CURRENLTY_DOWNLOADING, thisControl.FunctionType);
+                thisControl.ToggleDownloading(DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADING, thisControl.FunctionType);
                 // GetDownloadState decides whether a download is needed. Any state other than
                 // NOT_DOWNLOADED is shown as downloaded.
-                if (Cache.GetDownloadState(thisControl.ThisAsset, thisControl.VariantDownloadId, LoadCurrentDownloadList(), true) == DalnoZo.Variants.DOWNLOAD_STATE.NOT_DOWNLOADED)
+                if (Cache.GetDownloadState(thisControl.ThisAsset, thisControl.VariantDownloadId, LoadCurrentDownloadList(), true) == DalnoZo.Variants.DOWNLOAD_STATE.NONE)
                 {
                     // A non-numeric VariantDownloadId throws here and is handled by the outer
                     // catch, which reverts the state.
@@ -933,7 +932,7 @@ namespace GarvoVik
             //if there was a general download error of any kind then rever the state
             if (isError == true)
             {
-                thisControl.ToggleDownloading(DalnoZo.Variants.DOWNLOAD_STATE.NOT_DOWNLOADED, thisControl.FunctionType);
+                thisControl.ToggleDownloading(DalnoZo.Variants.DOWNLOAD_STATE.NONE, thisControl.FunctionType);
                 // On error the asset is also taken out of the download list, so it does not stay
                 // listed as downloading.
                 Cache.RemoveThisDownload(thisControl.ThisAsset, current_DownloadsResults);
@@ -950,7 +949,7 @@ namespace GarvoVik
                 try
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    MinoLin.SharefaithImageControl thisControl = (MinoLin.SharefaithImageControl)sender;
+                    MinoLin.FentaroImageControl thisControl = (MinoLin.FentaroImageControl)sender;
                     DalnoZo.Asset thisAsset = thisControl.ThisAsset;
 
                     //remove this row from the cache XMl object
@@ -960,7 +959,7 @@ namespace GarvoVik
                     LoadCurrentDownloadList();
 
                     //Sync the images that are visable on the users screen
-                    Sync_All_ImageButtonDownloadState(thisAsset, thisControl.FunctionType, DalnoZo.Variants.DOWNLOAD_STATE.NOT_DOWNLOADED, false);
+                    Sync_All_ImageButtonDownloadState(thisAsset, (CURRENT_TAB_FUNCTION)thisControl.FunctionType, DalnoZo.Variants.DOWNLOAD_STATE.NONE, false);
 
                 }
                 catch (Exception ex)
@@ -991,7 +990,7 @@ namespace GarvoVik
         /// </summary>
         public DalnoZo.Asset CopyDownloadedAssetToThis(DalnoZo.Asset sourceAsset)
         {
-            foreach (DalnoZo.Asset thisAsset in current_DownloadsResults.SharefaithResultObjects)
+            foreach (DalnoZo.Asset thisAsset in current_DownloadsResults.FentaroResultObjects)
             {
                 if (thisAsset.ID == sourceAsset.ID)
                 {
@@ -1006,7 +1005,7 @@ namespace GarvoVik
         /// May be called from another thread. Invoke re-enters this method on the UI thread and
         /// blocks the caller until the control has been removed.
         /// </summary>
-        public void RemoveImageControl_FromThread(MinoLin.SharefaithImageControl imgControl, FlowLayoutPanel thisPanel)
+        public void RemoveImageControl_FromThread(MinoLin.FentaroImageControl imgControl, FlowLayoutPanel thisPanel)
         {
             if (this.InvokeRequired)
             {
@@ -1104,7 +1103,7 @@ namespace GarvoVik
                     case "tab_favorites_Powerpoints":
                         lastTab_Favorites = "tab_favorites_Powerpoints";
                         lbl_f_noFavorites.Text = "You have no PowerPoint favorites.";
-                        ProcessAndDisplayResults(CURRENT_TAB_FUNCTION.FAVORITES, BuildFavoritesList(DalnoZo.Asset.ASSET_TYPE.COMBO));
+                        ProcessAndDisplayResults(CURRENT_TAB_FUNCTION.FAVORITES, BuildFavoritesList(DalnoZo.Asset.ASSET_TYPE.POWERPOINT));
                         tab_favorites_Photo.ToggleButtonColor(MinoLin.UI_Button.BUTTON_COLOR_STATE.LIGHT_BLUE, false);
                         tab_favorites_Backgrounds.ToggleButtonColor(MinoLin.UI_Button.BUTTON_COLOR_STATE.LIGHT_BLUE, false);
                         tab_favorites_Powerpoints.ToggleButtonColor(MinoLin.UI_Button.BUTTON_COLOR_STATE.RED, true);
@@ -1113,7 +1112,7 @@ namespace GarvoVik
                     case "tab_favorites_Videos":
                         lastTab_Favorites = "tab_favorites_Videos";
                         lbl_f_noFavorites.Text = "You have no video favorites.";
-                        ProcessAndDisplayResults(CURRENT_TAB_FUNCTION.FAVORITES, BuildFavoritesList(DalnoZo.Asset.ASSET_TYPE.WORSHIP_VIDEO));
+                        ProcessAndDisplayResults(CURRENT_TAB_FUNCTION.FAVORITES, BuildFavoritesList(DalnoZo.Asset.ASSET_TYPE.VIDEO));
                         tab_favorites_Photo.ToggleButtonColor(MinoLin.UI_Button.BUTTON_COLOR_STATE.LIGHT_BLUE, false);
                         tab_favorites_Backgrounds.ToggleButtonColor(MinoLin.UI_Button.BUTTON_COLOR_STATE.LIGHT_BLUE, false);
                         tab_favorites_Powerpoints.ToggleButtonColor(MinoLin.UI_Button.BUTTON_COLOR_STATE.LIGHT_BLUE, false);
@@ -1144,33 +1143,33 @@ namespace GarvoVik
         public DalnoZo.AssetResultList BuildFavoritesList(DalnoZo.Asset.ASSET_TYPE thisFavoriteType)
         {
             DalnoZo.AssetResultList newList = new DalnoZo.AssetResultList();
-            foreach (DalnoZo.Asset a in current_FavoriteResults.SharefaithResultObjects)
+            foreach (DalnoZo.Asset a in current_FavoriteResults.FentaroResultObjects)
             {
                 switch (thisFavoriteType)
                 {
-                    case DalnoZo.Asset.ASSET_TYPE.WORSHIP_VIDEO:
+                    case DalnoZo.Asset.ASSET_TYPE.VIDEO:
                         if (a.AssetType_Enum == thisFavoriteType)
                         {
-                            newList.SharefaithResultObjects.Add(a);
+                            newList.FentaroResultObjects.Add(a);
                         }
                         break;
                     case DalnoZo.Asset.ASSET_TYPE.PHOTO:
-                    case DalnoZo.Asset.ASSET_TYPE.ZIP:
+                    case DalnoZo.Asset.ASSET_TYPE.OTHER:
                         if (a.AssetType_Enum == thisFavoriteType)
                         {
-                            newList.SharefaithResultObjects.Add(a);
+                            newList.FentaroResultObjects.Add(a);
                         }
                         break;
-                    case DalnoZo.Asset.ASSET_TYPE.COMBO:
+                    case DalnoZo.Asset.ASSET_TYPE.POWERPOINT:
                         if (a.AssetType_Enum == thisFavoriteType)
                         {
-                            newList.SharefaithResultObjects.Add(a);
+                            newList.FentaroResultObjects.Add(a);
                         }
                         break;
                     case DalnoZo.Asset.ASSET_TYPE.BACKGROUND:
                         if (a.AssetType_Enum == thisFavoriteType)
                         {
-                            newList.SharefaithResultObjects.Add(a);
+                            newList.FentaroResultObjects.Add(a);
                         }
                         break;
                 }
@@ -1184,7 +1183,7 @@ namespace GarvoVik
             Cursor.Current = Cursors.WaitCursor;
             try
             {
-                MinoLin.SharefaithImageControl thisControl = (MinoLin.SharefaithImageControl)sender;
+                MinoLin.FentaroImageControl thisControl = (MinoLin.FentaroImageControl)sender;
                 DalnoZo.Asset thisAsset = thisControl.ThisAsset;
                 // The list and cache are updated first, then the favourites panel, then the first
                 // matching search control is reset to not-favourite.
@@ -1194,12 +1193,12 @@ namespace GarvoVik
                 RemoveImageButtonFromPanel(pnlResultsBox_Favorites, thisAsset.ID, "asset", false);
 
                 //toggle the on the gray button
-                foreach (MinoLin.SharefaithImageControl control in pnlResultsBox_Search.Controls)
+                foreach (MinoLin.FentaroImageControl control in pnlResultsBox_Search.Controls)
                 {
                     //Sync the images that are visable on the users screen       
                     if (control.ThisAsset.ID == thisAsset.ID)
                     {
-                        control.ToggleFavoriteStatus(DalnoZo.Asset.FAVORITE_STATUS.NotFavorite);
+                        control.ToggleFavoriteStatus(DalnoZo.Asset.FAVORITE_STATUS.NOT_FAVORITED);
                         break;
                     }
                 }
@@ -1223,12 +1222,12 @@ namespace GarvoVik
             Cursor.Current = Cursors.WaitCursor;
             try
             {
-                MinoLin.SharefaithImageControl thisControl = (MinoLin.SharefaithImageControl)sender;
+                MinoLin.FentaroImageControl thisControl = (MinoLin.FentaroImageControl)sender;
                 DalnoZo.Asset thisAsset = thisControl.ThisAsset;
                 // DoFavorites ignores an asset that is already in the list. A repeat click
                 // therefore saves nothing but still marks the control as a favourite.
                 DoFavorites("add", thisAsset);
-                thisControl.ToggleFavoriteStatus(DalnoZo.Asset.FAVORITE_STATUS.Favorite);
+                thisControl.ToggleFavoriteStatus(DalnoZo.Asset.FAVORITE_STATUS.FAVORITED);
             }
             catch (Exception ex)
             {
@@ -1259,7 +1258,7 @@ namespace GarvoVik
                     case "add":
                         if (IsFavorited(thisAsset) == false)
                         {
-                            current_FavoriteResults.SharefaithResultObjects.Add(thisAsset);
+                            current_FavoriteResults.FentaroResultObjects.Add(thisAsset);
                             doSave = true;
                         }
                         else
@@ -1269,7 +1268,7 @@ namespace GarvoVik
                         break;
 
                     case "remove":
-                        current_FavoriteResults.SharefaithResultObjects.Remove(thisAsset);
+                        current_FavoriteResults.FentaroResultObjects.Remove(thisAsset);
                         doSave = true;
                         break;
                 }
@@ -1289,7 +1288,7 @@ namespace GarvoVik
             {
                 if (current_FavoriteResults != null)
                 {
-                    foreach (DalnoZo.Asset fav in current_FavoriteResults.SharefaithResultObjects)
+                    foreach (DalnoZo.Asset fav in current_FavoriteResults.FentaroResultObjects)
                     {
                         if (fav.ID == thisAsset.ID)
                         {
@@ -1447,8 +1446,8 @@ namespace GarvoVik
 
         private void newSFImageControl_PreviewBtnClicked(object sender, EventArgs e)
         {
-            MinoLin.SharefaithImageControl thisControl = (MinoLin.SharefaithImageControl)sender;
-            ShowPreviewForm(thisControl.FunctionType, thisControl.ThisAsset.ID);
+            MinoLin.FentaroImageControl thisControl = (MinoLin.FentaroImageControl)sender;
+            ShowPreviewForm((CURRENT_TAB_FUNCTION)thisControl.FunctionType, thisControl.ThisAsset.ID);
         }
 
         /// <summary>
@@ -1467,7 +1466,7 @@ namespace GarvoVik
                 {
                     MessageBox.Show("That items preview could not be loaded, please try again.");
                 }
-                else if(thisAsset.AssetType_Enum == DalnoZo.Asset.ASSET_TYPE.WORSHIP_VIDEO)
+                else if(thisAsset.AssetType_Enum == DalnoZo.Asset.ASSET_TYPE.VIDEO)
                 {
                     showVideoPreview(thisAsset);
                 }
@@ -1544,7 +1543,7 @@ namespace GarvoVik
         
         private void newSFImageControl_InsertBtnClicked(object sender, EventArgs e)
         {
-            MinoLin.SharefaithImageControl thisControl = (MinoLin.SharefaithImageControl)sender;
+            MinoLin.FentaroImageControl thisControl = (MinoLin.FentaroImageControl)sender;
             InsertIntoPresentation(thisControl.ThisAsset);
         }
 
@@ -1655,7 +1654,7 @@ namespace GarvoVik
                             }
                             imagePath = Cache.getAppDataPath(Cache.APPDATA_FOLDER.BACKGROUNDS) + "/" + thisAsset.AssetType_Number + "_" + thisAsset.SelectedDownloadVariant.Id + "." + thisAsset.SelectedDownloadVariant.Extension;
                             break;
-                        case DalnoZo.Asset.ASSET_TYPE.WORSHIP_VIDEO:   
+                        case DalnoZo.Asset.ASSET_TYPE.VIDEO:   
                             if (newSlideIndex != -1 && Utility.IsAllreadyCombined(thisSlide, false) == true)
                             {
                                 MessageBox.Show("Please clean or ungroup the current grouped slide first.");
@@ -1663,10 +1662,10 @@ namespace GarvoVik
                             }
                             imagePath = Cache.getAppDataPath(Cache.APPDATA_FOLDER.VIDEOS) + "/" + thisAsset.AssetType_Number + "_" + thisAsset.SelectedDownloadVariant.Id + "." + thisAsset.SelectedDownloadVariant.Extension;
                             break;
-                        case DalnoZo.Asset.ASSET_TYPE.COMBO:                           
+                        case DalnoZo.Asset.ASSET_TYPE.POWERPOINT:                           
                             imagePath = Cache.getAppDataPath(Cache.APPDATA_FOLDER.POWERPOINTS) + "/" + thisAsset.AssetType_Number + "_" + thisAsset.SelectedDownloadVariant.Id + "." + thisAsset.SelectedDownloadVariant.Extension;
                             break;
-                        case DalnoZo.Asset.ASSET_TYPE.ZIP:                           
+                        case DalnoZo.Asset.ASSET_TYPE.OTHER:                           
                             // ZIP assets can only be downloaded; inserting stops here with a
                             // message.
                             MessageBox.Show("Sorry, that item cannot be inserted");
@@ -1713,7 +1712,7 @@ namespace GarvoVik
                             thisSlide.FollowMasterBackground = Microsoft.Office.Core.MsoTriState.msoFalse;
                             thisSlide.Background.Fill.UserPicture(imagePath);
                             break;
-                        case DalnoZo.Asset.ASSET_TYPE.COMBO:
+                        case DalnoZo.Asset.ASSET_TYPE.POWERPOINT:
                             Presentation origionalPowerPoint = null;
 
                             try
@@ -1775,7 +1774,7 @@ namespace GarvoVik
                                 origionalPowerPoint.Close();
 
                             break;
-                        case DalnoZo.Asset.ASSET_TYPE.WORSHIP_VIDEO:
+                        case DalnoZo.Asset.ASSET_TYPE.VIDEO:
                             //in ZIP files use the first mp4 entry
                             if (thisAsset.SelectedDownloadVariant.Extension == "zip")
                             {
@@ -1877,7 +1876,7 @@ namespace GarvoVik
             if (thisTab == CURRENT_TAB_FUNCTION.DOWNLOADS)
             {
                 //Remove this id from the downloads screen - but NOT if it completed the download and was sent through the auto-after-download method
-                if (downloadState == DalnoZo.Variants.DOWNLOAD_STATE.NOT_DOWNLOADED)
+                if (downloadState == DalnoZo.Variants.DOWNLOAD_STATE.NONE)
                 {
                     // Reads thisAsset.SelectedDownloadVariant, so the asset must have one.
                     RemoveImageButtonFromPanel(pnlResultsBox_Dowloads, thisAsset.SelectedDownloadVariant.Id.ToString(), "variant", outsideThreadCall);
@@ -1903,7 +1902,7 @@ namespace GarvoVik
 
         private void setImageDownloadPercent_ByPanel(FlowLayoutPanel thisPanel, DalnoZo.Asset thisAsset, ProgressChangedEventArgs e)
         {
-            foreach (MinoLin.SharefaithImageControl control in thisPanel.Controls)
+            foreach (MinoLin.FentaroImageControl control in thisPanel.Controls)
             {
                 // Matched by variant id rather than asset id, so only controls showing the variant
                 // being downloaded get the percentage.
@@ -1922,7 +1921,7 @@ namespace GarvoVik
         {
             try
             {
-                foreach (MinoLin.SharefaithImageControl control in thisPanel.Controls)
+                foreach (MinoLin.FentaroImageControl control in thisPanel.Controls)
                 {
                     if (removalType == "asset")
                     {
@@ -1953,7 +1952,7 @@ namespace GarvoVik
 
                 //re-draw margin lines
                 int j = 0;
-                foreach (MinoLin.SharefaithImageControl control in thisPanel.Controls)
+                foreach (MinoLin.FentaroImageControl control in thisPanel.Controls)
                 {
                     if ((j++ % 2) == 0)
                     {
@@ -1980,7 +1979,7 @@ namespace GarvoVik
         /// </summary>
         private void SetImageButtonDownloadStateFromPanel(FlowLayoutPanel thisPanel, string assetId, DalnoZo.Variants.DOWNLOAD_STATE downloadState, bool outsideThreadCall)
         {
-            foreach (MinoLin.SharefaithImageControl control in thisPanel.Controls)
+            foreach (MinoLin.FentaroImageControl control in thisPanel.Controls)
             {
                 if (control.ThisAsset.ID == assetId)
                 {
@@ -2072,7 +2071,7 @@ namespace GarvoVik
             DalnoZo.Asset thisAsset = null;
             // Returns the first asset with the ID, or null when none matches. thisList must not be
             // null.
-            foreach (DalnoZo.Asset _tempAsset in thisList.SharefaithResultObjects)
+            foreach (DalnoZo.Asset _tempAsset in thisList.FentaroResultObjects)
             {
                 if (_tempAsset.ID == assetId)
                 {
@@ -2341,7 +2340,7 @@ namespace GarvoVik
             }
             catch { imgDownloadImage.Visible = false; }
         }
-        private delegate void RemoveImageControl_CrossThread(MinoLin.SharefaithImageControl imgControl, FlowLayoutPanel thisPanel);
+        private delegate void RemoveImageControl_CrossThread(MinoLin.FentaroImageControl imgControl, FlowLayoutPanel thisPanel);
         private delegate void ShowMessageBox_CrossThread(string message);
         private delegate void DownloadAnimation_CrossThread();
 
@@ -2490,9 +2489,9 @@ namespace GarvoVik
             this.btnLogInConnect = new MinoLin.UI_Button();
             this.SharefaithLogo = new System.Windows.Forms.PictureBox();
             this.timer = new System.Windows.Forms.Timer(this.components);
-            this.sharefaithImageControl1 = new MinoLin.SharefaithImageControl();
-            this.sharefaithImageControl2 = new MinoLin.SharefaithImageControl();
-            this.sharefaithImageControl3 = new MinoLin.SharefaithImageControl();
+            this.sharefaithImageControl1 = new MinoLin.FentaroImageControl();
+            this.sharefaithImageControl2 = new MinoLin.FentaroImageControl();
+            this.sharefaithImageControl3 = new MinoLin.FentaroImageControl();
             this.pnlLogInInner.SuspendLayout();
             this.pnlMaster.SuspendLayout();
             this.pnlMain.SuspendLayout();
@@ -3311,7 +3310,7 @@ namespace GarvoVik
             this.sharefaithImageControl1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.sharefaithImageControl1.BackColor = System.Drawing.SystemColors.ControlDark;
             this.sharefaithImageControl1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.sharefaithImageControl1.FunctionType = MinoLin.SharefaithImageControl.CURRENT_TAB_FUNCTION.SEARCH;
+            this.sharefaithImageControl1.FunctionType = MinoLin.FentaroImageControl.CURRENT_TAB_FUNCTION.SEARCH;
             this.sharefaithImageControl1.Location = new System.Drawing.Point(0, 0);
             this.sharefaithImageControl1.Name = "sharefaithImageControl1";
             this.sharefaithImageControl1.Size = new System.Drawing.Size(173, 373);
@@ -3326,7 +3325,7 @@ namespace GarvoVik
             this.sharefaithImageControl2.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.sharefaithImageControl2.BackColor = System.Drawing.SystemColors.ControlDark;
             this.sharefaithImageControl2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.sharefaithImageControl2.FunctionType = MinoLin.SharefaithImageControl.CURRENT_TAB_FUNCTION.SEARCH;
+            this.sharefaithImageControl2.FunctionType = MinoLin.FentaroImageControl.CURRENT_TAB_FUNCTION.SEARCH;
             this.sharefaithImageControl2.Location = new System.Drawing.Point(0, 0);
             this.sharefaithImageControl2.Name = "sharefaithImageControl2";
             this.sharefaithImageControl2.Size = new System.Drawing.Size(173, 373);
@@ -3341,7 +3340,7 @@ namespace GarvoVik
             this.sharefaithImageControl3.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.sharefaithImageControl3.BackColor = System.Drawing.SystemColors.ControlDark;
             this.sharefaithImageControl3.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.sharefaithImageControl3.FunctionType = MinoLin.SharefaithImageControl.CURRENT_TAB_FUNCTION.SEARCH;
+            this.sharefaithImageControl3.FunctionType = MinoLin.FentaroImageControl.CURRENT_TAB_FUNCTION.SEARCH;
             this.sharefaithImageControl3.Location = new System.Drawing.Point(0, 0);
             this.sharefaithImageControl3.Name = "sharefaithImageControl3";
             this.sharefaithImageControl3.Size = new System.Drawing.Size(173, 373);

@@ -1,0 +1,1109 @@
+// Stands in for PowerPoint (the host): a plain in-memory object model with only the members the
+// add-in calls. Nothing is drawn; exported slide images are blank.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+using Microsoft.Office.Core;
+
+namespace Microsoft.Office.Interop.PowerPoint
+{
+    public enum PpParagraphAlignment
+    {
+        ppAlignLeft = 1,
+        ppAlignCenter = 2,
+        ppAlignRight = 3,
+        ppAlignJustify = 4
+    }
+
+    public enum PpSlideShowState
+    {
+        ppSlideShowRunning = 1,
+        ppSlideShowPaused = 2,
+        ppSlideShowBlackScreen = 3,
+        ppSlideShowWhiteScreen = 4,
+        ppSlideShowDone = 5
+    }
+
+    public enum PpPlayerState
+    {
+        ppPlaying = 0,
+        ppPaused = 1,
+        ppStopped = 2,
+        ppNotReady = 3
+    }
+
+    internal static class Tri
+    {
+        public static bool IsTrue(MsoTriState value)
+        {
+            return value == MsoTriState.msoTrue || value == MsoTriState.msoCTrue;
+        }
+
+        public static MsoTriState From(bool value)
+        {
+            return value ? MsoTriState.msoTrue : MsoTriState.msoFalse;
+        }
+
+        // Checks a 1-based index the way every collection here does.
+        public static void CheckIndex(int index, int count)
+        {
+            if (index < 1 || index > count)
+            {
+                throw new ArgumentOutOfRangeException("index", index, "Index out of bounds (1 to " + count + ").");
+            }
+        }
+    }
+
+    public class Application
+    {
+        private int lastShapeId;
+
+        public Application()
+        {
+            Presentations = new Presentations(this);
+            ActiveWindow = new DocumentWindow();
+            SlideShowWindows = new SlideShowWindows();
+        }
+
+        public Presentations Presentations { get; private set; }
+
+        public Presentation ActivePresentation { get; internal set; }
+
+        public DocumentWindow ActiveWindow { get; private set; }
+
+        public SlideShowWindows SlideShowWindows { get; private set; }
+
+        internal int NextShapeId()
+        {
+            lastShapeId++;
+            return lastShapeId;
+        }
+    }
+
+    public class Presentations : IEnumerable<Presentation>
+    {
+        private readonly Application application;
+        private readonly List<Presentation> items = new List<Presentation>();
+
+        internal Presentations(Application application)
+        {
+            this.application = application;
+        }
+
+        public int Count
+        {
+            get { return items.Count; }
+        }
+
+        public Presentation this[int index]
+        {
+            get
+            {
+                Tri.CheckIndex(index, items.Count);
+                return items[index - 1];
+            }
+        }
+
+        public Presentation Add(MsoTriState WithWindow = MsoTriState.msoTrue)
+        {
+            Presentation presentation = new Presentation(application);
+            items.Add(presentation);
+            if (Tri.IsTrue(WithWindow))
+            {
+                application.ActivePresentation = presentation;
+            }
+            return presentation;
+        }
+
+        // The stand-in's deck file is plain UTF-8 text: each line becomes a slide holding one
+        // text box with that line as its text.
+        public Presentation Open(string FileName, MsoTriState ReadOnly, MsoTriState Untitled, MsoTriState WithWindow)
+        {
+            string[] lines = File.ReadAllLines(FileName, Encoding.UTF8);
+            Presentation presentation = new Presentation(application);
+            CustomLayout layout = presentation.SlideMaster.CustomLayouts[1];
+            foreach (string line in lines)
+            {
+                Slide slide = presentation.Slides.AddSlide(presentation.Slides.Count + 1, layout);
+                Shape box = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal,
+                    48f, 48f, presentation.PageSetup.SlideWidth - 96f, presentation.PageSetup.SlideHeight - 96f);
+                box.TextFrame.TextRange.Text = line;
+            }
+            items.Add(presentation);
+            if (Tri.IsTrue(WithWindow))
+            {
+                application.ActivePresentation = presentation;
+            }
+            return presentation;
+        }
+
+        internal void Remove(Presentation presentation)
+        {
+            items.Remove(presentation);
+            if (application.ActivePresentation == presentation)
+            {
+                application.ActivePresentation = items.Count > 0 ? items[items.Count - 1] : null;
+            }
+        }
+
+        public IEnumerator<Presentation> GetEnumerator()
+        {
+            return new List<Presentation>(items).GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+
+    public class Presentation
+    {
+        internal Presentation(Application application)
+        {
+            Application = application;
+            Slides = new Slides(this);
+            SlideMaster = new Master();
+            PageSetup = new PageSetup();
+            SlideShowSettings = new SlideShowSettings(this);
+            DefaultDesign = new Design();
+            DefaultColorScheme = new ColorScheme();
+        }
+
+        internal Application Application { get; private set; }
+
+        internal Design DefaultDesign { get; private set; }
+
+        internal ColorScheme DefaultColorScheme { get; private set; }
+
+        public Slides Slides { get; private set; }
+
+        public Master SlideMaster { get; private set; }
+
+        public PageSetup PageSetup { get; private set; }
+
+        public SlideShowSettings SlideShowSettings { get; private set; }
+
+        public void Close()
+        {
+            Application.Presentations.Remove(this);
+        }
+    }
+
+    public class PageSetup
+    {
+        internal PageSetup()
+        {
+            SlideWidth = 960f;
+            SlideHeight = 540f;
+        }
+
+        public float SlideWidth { get; set; }
+
+        public float SlideHeight { get; set; }
+    }
+
+    public class Master
+    {
+        internal Master()
+        {
+            CustomLayouts = new CustomLayouts();
+        }
+
+        public CustomLayouts CustomLayouts { get; private set; }
+    }
+
+    public class CustomLayouts
+    {
+        private static readonly string[] DefaultNames =
+        {
+            "Title Slide", "Title and Content", "Section Header", "Two Content", "Comparison",
+            "Title Only", "Blank", "Content with Caption", "Picture with Caption",
+            "Title and Vertical Text", "Vertical Title and Text"
+        };
+
+        private readonly List<CustomLayout> items = new List<CustomLayout>();
+
+        internal CustomLayouts()
+        {
+            foreach (string name in DefaultNames)
+            {
+                items.Add(new CustomLayout(name));
+            }
+        }
+
+        public int Count
+        {
+            get { return items.Count; }
+        }
+
+        public CustomLayout this[int index]
+        {
+            get
+            {
+                Tri.CheckIndex(index, items.Count);
+                return items[index - 1];
+            }
+        }
+    }
+
+    public class CustomLayout
+    {
+        internal CustomLayout(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; set; }
+    }
+
+    public class Design
+    {
+        internal Design()
+        {
+        }
+    }
+
+    public class ColorScheme
+    {
+        internal ColorScheme()
+        {
+        }
+    }
+
+    public class Slides : IEnumerable<Slide>
+    {
+        private readonly Presentation presentation;
+        private readonly List<Slide> items = new List<Slide>();
+
+        internal Slides(Presentation presentation)
+        {
+            this.presentation = presentation;
+        }
+
+        public int Count
+        {
+            get { return items.Count; }
+        }
+
+        public Slide this[int index]
+        {
+            get
+            {
+                Tri.CheckIndex(index, items.Count);
+                return items[index - 1];
+            }
+        }
+
+        public Slide AddSlide(int Index, CustomLayout pCustomLayout)
+        {
+            if (pCustomLayout == null)
+            {
+                throw new ArgumentNullException("pCustomLayout");
+            }
+            Tri.CheckIndex(Index, items.Count + 1);
+            Slide slide = new Slide(presentation, pCustomLayout);
+            items.Insert(Index - 1, slide);
+            for (int i = 0; i < items.Count; i++)
+            {
+                items[i].SlideIndex = i + 1;
+            }
+            return slide;
+        }
+
+        public IEnumerator<Slide> GetEnumerator()
+        {
+            return new List<Slide>(items).GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+
+    public class Slide
+    {
+        private readonly ShapeRange background;
+
+        internal Slide(Presentation presentation, CustomLayout layout)
+        {
+            Presentation = presentation;
+            Layout = layout;
+            Shapes = new Shapes(this);
+            FollowMasterBackground = MsoTriState.msoTrue;
+            background = new ShapeRange(new List<Shape>());
+            Design = presentation.DefaultDesign;
+            ColorScheme = presentation.DefaultColorScheme;
+            NotesPage = new NotesPage(this);
+        }
+
+        internal Presentation Presentation { get; private set; }
+
+        internal CustomLayout Layout { get; private set; }
+
+        public int SlideIndex { get; internal set; }
+
+        public Shapes Shapes { get; private set; }
+
+        public MsoTriState FollowMasterBackground { get; set; }
+
+        // Holds no shapes; only its Fill is used.
+        public ShapeRange Background
+        {
+            get { return background; }
+        }
+
+        public Design Design { get; set; }
+
+        public ColorScheme ColorScheme { get; set; }
+
+        public NotesPage NotesPage { get; private set; }
+
+        // Writes a small blank PNG whatever the filter name says.
+        public void Export(string FileName, string FilterName, int ScaleWidth = 0, int ScaleHeight = 0)
+        {
+            int width = ScaleWidth > 0 ? ScaleWidth : 96;
+            int height = ScaleHeight > 0 ? ScaleHeight : 54;
+            using (Bitmap bitmap = new Bitmap(width, height))
+            {
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    graphics.Clear(Color.White);
+                }
+                bitmap.Save(FileName, ImageFormat.Png);
+            }
+        }
+
+        public void Select()
+        {
+            Presentation.Application.ActiveWindow.Selection.SelectSlide(this);
+        }
+    }
+
+    public class NotesPage
+    {
+        internal NotesPage(Slide slide)
+        {
+            Shapes = new Shapes(slide);
+            Shapes.AddPlaceholder("Slide Image Placeholder", 48f, 72f, 432f, 243f);
+            Shapes.AddPlaceholder("Notes Placeholder", 48f, 340f, 432f, 280f);
+        }
+
+        public Shapes Shapes { get; private set; }
+    }
+
+    public class SlideRange : IEnumerable<Slide>
+    {
+        private readonly List<Slide> items;
+
+        internal SlideRange(List<Slide> slides)
+        {
+            items = new List<Slide>(slides);
+        }
+
+        public int Count
+        {
+            get { return items.Count; }
+        }
+
+        public int SlideIndex
+        {
+            get { return items[0].SlideIndex; }
+        }
+
+        public IEnumerator<Slide> GetEnumerator()
+        {
+            return new List<Slide>(items).GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+
+    public class DocumentWindow
+    {
+        internal DocumentWindow()
+        {
+            Selection = new Selection();
+        }
+
+        public Selection Selection { get; private set; }
+    }
+
+    public class Selection
+    {
+        private readonly List<Slide> slides = new List<Slide>();
+
+        internal Selection()
+        {
+        }
+
+        // Reading it with nothing selected fails, as it does in PowerPoint.
+        public SlideRange SlideRange
+        {
+            get
+            {
+                if (slides.Count == 0)
+                {
+                    throw new COMException("Nothing selected");
+                }
+                return new SlideRange(slides);
+            }
+        }
+
+        public void Unselect()
+        {
+            slides.Clear();
+        }
+
+        internal void SelectSlide(Slide slide)
+        {
+            slides.Clear();
+            slides.Add(slide);
+        }
+    }
+
+    public class Shapes : IEnumerable<Shape>
+    {
+        // The one shape last copied by Shape.Copy, shared by the whole process.
+        internal static Shape Clipboard;
+
+        private readonly List<Shape> items = new List<Shape>();
+
+        internal Shapes(Slide slide)
+        {
+            Slide = slide;
+            Placeholders = new Placeholders();
+        }
+
+        internal Slide Slide { get; private set; }
+
+        public int Count
+        {
+            get { return items.Count; }
+        }
+
+        public Shape this[int index]
+        {
+            get
+            {
+                Tri.CheckIndex(index, items.Count);
+                return items[index - 1];
+            }
+        }
+
+        public Placeholders Placeholders { get; private set; }
+
+        public Shape AddTextbox(MsoTextOrientation Orientation, float Left, float Top, float Width, float Height)
+        {
+            Shape shape = NewShape(ShapeKind.TextBox, "TextBox");
+            shape.SetBounds(Left, Top, Width, Height);
+            return shape;
+        }
+
+        // A width or height of -1 means the picture's own pixel size.
+        public Shape AddPicture(string FileName, MsoTriState LinkToFile, MsoTriState SaveWithDocument,
+            float Left, float Top, float Width = -1, float Height = -1)
+        {
+            if (!File.Exists(FileName))
+            {
+                throw new FileNotFoundException("The picture file was not found.", FileName);
+            }
+            if (Width == -1 || Height == -1)
+            {
+                using (Image image = Image.FromFile(FileName))
+                {
+                    if (Width == -1)
+                    {
+                        Width = image.Width;
+                    }
+                    if (Height == -1)
+                    {
+                        Height = image.Height;
+                    }
+                }
+            }
+            Shape shape = NewShape(ShapeKind.Picture, "Picture");
+            shape.FileName = FileName;
+            shape.SetBounds(Left, Top, Width, Height);
+            return shape;
+        }
+
+        // Video sizes are not read; -1 gives a 480 x 270 frame.
+        public Shape AddMediaObject2(string FileName, MsoTriState LinkToFile = MsoTriState.msoFalse,
+            MsoTriState SaveWithDocument = MsoTriState.msoTrue, float Left = 0, float Top = 0,
+            float Width = -1, float Height = -1)
+        {
+            if (!File.Exists(FileName))
+            {
+                throw new FileNotFoundException("The media file was not found.", FileName);
+            }
+            Shape shape = NewShape(ShapeKind.Media, "Media");
+            shape.FileName = FileName;
+            shape.SetBounds(Left, Top, Width == -1 ? 480f : Width, Height == -1 ? 270f : Height);
+            return shape;
+        }
+
+        public ShapeRange Paste()
+        {
+            if (Clipboard == null)
+            {
+                throw new COMException("Clipboard is empty or contains data which may not be pasted here.");
+            }
+            Shape shape = NewShape(Clipboard.Kind, Clipboard.Kind.ToString());
+            shape.CopyFrom(Clipboard);
+            return new ShapeRange(new List<Shape> { shape });
+        }
+
+        public IEnumerator<Shape> GetEnumerator()
+        {
+            return new List<Shape>(items).GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+
+        internal void AddPlaceholder(string name, float left, float top, float width, float height)
+        {
+            Shape shape = NewShape(ShapeKind.Placeholder, name);
+            shape.SetBounds(left, top, width, height);
+            Placeholders.Items.Add(shape);
+        }
+
+        internal void Remove(Shape shape)
+        {
+            items.Remove(shape);
+            Placeholders.Items.Remove(shape);
+        }
+
+        private Shape NewShape(ShapeKind kind, string baseName)
+        {
+            int id = Slide.Presentation.Application.NextShapeId();
+            Shape shape = new Shape(this, kind, id, baseName + " " + id);
+            items.Add(shape);
+            return shape;
+        }
+    }
+
+    public class Placeholders
+    {
+        internal readonly List<Shape> Items = new List<Shape>();
+
+        internal Placeholders()
+        {
+        }
+
+        public int Count
+        {
+            get { return Items.Count; }
+        }
+
+        public Shape this[int index]
+        {
+            get
+            {
+                Tri.CheckIndex(index, Items.Count);
+                return Items[index - 1];
+            }
+        }
+    }
+
+    public class ShapeRange
+    {
+        private readonly List<Shape> items;
+
+        internal ShapeRange(List<Shape> shapes)
+        {
+            items = shapes;
+            Fill = new FillFormat();
+        }
+
+        public int Count
+        {
+            get { return items.Count; }
+        }
+
+        public Shape this[int index]
+        {
+            get
+            {
+                Tri.CheckIndex(index, items.Count);
+                return items[index - 1];
+            }
+        }
+
+        public FillFormat Fill { get; private set; }
+    }
+
+    public class FillFormat
+    {
+        internal FillFormat()
+        {
+        }
+
+        // The last picture given to UserPicture.
+        internal string PictureFile { get; private set; }
+
+        public void UserPicture(string PictureFile)
+        {
+            if (!File.Exists(PictureFile))
+            {
+                throw new FileNotFoundException("The picture file was not found.", PictureFile);
+            }
+            this.PictureFile = PictureFile;
+        }
+    }
+
+    internal enum ShapeKind
+    {
+        TextBox,
+        Picture,
+        Media,
+        Placeholder
+    }
+
+    public class Shape
+    {
+        private readonly Shapes parent;
+        private Player player;
+
+        // A shape on a slide.
+        internal Shape(Shapes parent, ShapeKind kind, int id, string name)
+        {
+            this.parent = parent;
+            Kind = kind;
+            Id = id;
+            Name = name;
+            AlternativeText = "";
+            TextFrame = new TextFrame();
+            TextEffect = new TextEffectFormat(TextFrame.TextRange);
+            AnimationSettings = new AnimationSettings();
+        }
+
+        // A detached copy kept on the clipboard.
+        private Shape(Shape source)
+            : this(null, source.Kind, source.Id, source.Name)
+        {
+            CopyFrom(source);
+        }
+
+        internal ShapeKind Kind { get; private set; }
+
+        // The picture or media file, for those kinds.
+        internal string FileName { get; set; }
+
+        public int Id { get; private set; }
+
+        public string Name { get; set; }
+
+        public float Left { get; set; }
+
+        public float Top { get; set; }
+
+        public float Width { get; set; }
+
+        public float Height { get; set; }
+
+        public string AlternativeText { get; set; }
+
+        public TextFrame TextFrame { get; private set; }
+
+        public TextEffectFormat TextEffect { get; private set; }
+
+        public AnimationSettings AnimationSettings { get; private set; }
+
+        // Selecting a shape selects its slide.
+        public void Select(MsoTriState Replace = MsoTriState.msoTrue)
+        {
+            parent.Slide.Select();
+        }
+
+        public void Copy()
+        {
+            Shapes.Clipboard = new Shape(this);
+        }
+
+        public void Delete()
+        {
+            parent.Remove(this);
+        }
+
+        internal Player Player
+        {
+            get
+            {
+                if (player == null)
+                {
+                    player = new Player(this);
+                }
+                return player;
+            }
+        }
+
+        internal void SetBounds(float left, float top, float width, float height)
+        {
+            Left = left;
+            Top = top;
+            Width = width;
+            Height = height;
+        }
+
+        // Copies everything but the id, name and slide.
+        internal void CopyFrom(Shape source)
+        {
+            FileName = source.FileName;
+            SetBounds(source.Left, source.Top, source.Width, source.Height);
+            AlternativeText = source.AlternativeText;
+            TextFrame.CopyFrom(source.TextFrame);
+            AnimationSettings.CopyFrom(source.AnimationSettings);
+        }
+    }
+
+    public class TextFrame
+    {
+        internal TextFrame()
+        {
+            TextRange = new TextRange();
+            WordWrap = MsoTriState.msoTrue;
+            MarginLeft = 7.2f;
+            MarginRight = 7.2f;
+        }
+
+        public TextRange TextRange { get; private set; }
+
+        public MsoTriState WordWrap { get; set; }
+
+        public float MarginLeft { get; set; }
+
+        public float MarginRight { get; set; }
+
+        public MsoTriState HasText
+        {
+            get { return Tri.From(TextRange.Text.Length > 0); }
+        }
+
+        internal void CopyFrom(TextFrame source)
+        {
+            WordWrap = source.WordWrap;
+            MarginLeft = source.MarginLeft;
+            MarginRight = source.MarginRight;
+            TextRange.CopyFrom(source.TextRange);
+        }
+    }
+
+    public class TextRange
+    {
+        private string text = "";
+
+        internal TextRange()
+        {
+            Font = new Font();
+            ParagraphFormat = new ParagraphFormat();
+        }
+
+        public string Text
+        {
+            get { return text; }
+            set { text = value ?? ""; }
+        }
+
+        public Font Font { get; private set; }
+
+        public ParagraphFormat ParagraphFormat { get; private set; }
+
+        internal void CopyFrom(TextRange source)
+        {
+            Text = source.Text;
+            Font.CopyFrom(source.Font);
+            ParagraphFormat.Alignment = source.ParagraphFormat.Alignment;
+        }
+    }
+
+    public class Font
+    {
+        internal Font()
+        {
+            Size = 18f;
+            Name = "Calibri";
+            Bold = MsoTriState.msoFalse;
+            Shadow = MsoTriState.msoFalse;
+            Color = new ColorFormat();
+        }
+
+        public float Size { get; set; }
+
+        public string Name { get; set; }
+
+        public MsoTriState Bold { get; set; }
+
+        public MsoTriState Shadow { get; set; }
+
+        public ColorFormat Color { get; private set; }
+
+        internal void CopyFrom(Font source)
+        {
+            Size = source.Size;
+            Name = source.Name;
+            Bold = source.Bold;
+            Shadow = source.Shadow;
+            Color.RGB = source.Color.RGB;
+        }
+    }
+
+    public class ColorFormat
+    {
+        internal ColorFormat()
+        {
+        }
+
+        public int RGB { get; set; }
+    }
+
+    public class ParagraphFormat
+    {
+        internal ParagraphFormat()
+        {
+            Alignment = PpParagraphAlignment.ppAlignLeft;
+        }
+
+        public PpParagraphAlignment Alignment { get; set; }
+    }
+
+    // The same text as the shape's TextFrame.TextRange.
+    public class TextEffectFormat
+    {
+        private readonly TextRange range;
+
+        internal TextEffectFormat(TextRange range)
+        {
+            this.range = range;
+        }
+
+        public string Text
+        {
+            get { return range.Text; }
+            set { range.Text = value; }
+        }
+    }
+
+    public class AnimationSettings
+    {
+        internal AnimationSettings()
+        {
+            Animate = MsoTriState.msoFalse;
+            PlaySettings = new PlaySettings();
+        }
+
+        public MsoTriState Animate { get; set; }
+
+        public PlaySettings PlaySettings { get; private set; }
+
+        internal void CopyFrom(AnimationSettings source)
+        {
+            Animate = source.Animate;
+            PlaySettings.PlayOnEntry = source.PlaySettings.PlayOnEntry;
+            PlaySettings.LoopUntilStopped = source.PlaySettings.LoopUntilStopped;
+        }
+    }
+
+    public class PlaySettings
+    {
+        internal PlaySettings()
+        {
+            PlayOnEntry = MsoTriState.msoFalse;
+            LoopUntilStopped = MsoTriState.msoFalse;
+        }
+
+        public MsoTriState PlayOnEntry { get; set; }
+
+        public MsoTriState LoopUntilStopped { get; set; }
+    }
+
+    // One per media shape, so its state lasts between calls to SlideShowView.Player.
+    public class Player
+    {
+        private readonly Shape shape;
+        private PpPlayerState state = PpPlayerState.ppStopped;
+
+        internal Player(Shape shape)
+        {
+            this.shape = shape;
+        }
+
+        // A media file that no longer exists cannot be played.
+        public PpPlayerState State
+        {
+            get { return File.Exists(shape.FileName) ? state : PpPlayerState.ppNotReady; }
+        }
+
+        public void Play()
+        {
+            if (File.Exists(shape.FileName))
+            {
+                state = PpPlayerState.ppPlaying;
+            }
+        }
+    }
+
+    public class SlideShowSettings
+    {
+        private readonly Presentation presentation;
+
+        internal SlideShowSettings(Presentation presentation)
+        {
+            this.presentation = presentation;
+        }
+
+        // What pressing F5 does: starts a show on slide 1.
+        public SlideShowWindow Run()
+        {
+            if (presentation.Slides.Count == 0)
+            {
+                throw new COMException("The presentation has no slides to show.");
+            }
+            SlideShowWindow window = new SlideShowWindow(presentation);
+            presentation.Application.SlideShowWindows.Add(window);
+            return window;
+        }
+    }
+
+    public class SlideShowWindows : IEnumerable<SlideShowWindow>
+    {
+        private readonly List<SlideShowWindow> items = new List<SlideShowWindow>();
+
+        internal SlideShowWindows()
+        {
+        }
+
+        public int Count
+        {
+            get { return items.Count; }
+        }
+
+        public SlideShowWindow this[int index]
+        {
+            get
+            {
+                Tri.CheckIndex(index, items.Count);
+                return items[index - 1];
+            }
+        }
+
+        public IEnumerator<SlideShowWindow> GetEnumerator()
+        {
+            return new List<SlideShowWindow>(items).GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+
+        internal void Add(SlideShowWindow window)
+        {
+            items.Add(window);
+        }
+
+        internal void Remove(SlideShowWindow window)
+        {
+            items.Remove(window);
+        }
+    }
+
+    public class SlideShowWindow
+    {
+        internal SlideShowWindow(Presentation presentation)
+        {
+            Presentation = presentation;
+            View = new SlideShowView(this);
+        }
+
+        public SlideShowView View { get; private set; }
+
+        public Presentation Presentation { get; private set; }
+    }
+
+    public class SlideShowView
+    {
+        private readonly SlideShowWindow window;
+        private int clickIndex;
+
+        internal SlideShowView(SlideShowWindow window)
+        {
+            this.window = window;
+            State = PpSlideShowState.ppSlideShowRunning;
+            Slide = window.Presentation.Slides[1];
+        }
+
+        public PpSlideShowState State { get; set; }
+
+        public Slide Slide { get; private set; }
+
+        public void GotoSlide(int index)
+        {
+            Slide = window.Presentation.Slides[index];
+            clickIndex = 0;
+        }
+
+        // Each animated shape on the slide is one click.
+        public int GetClickCount()
+        {
+            int count = 0;
+            foreach (Shape shape in Slide.Shapes)
+            {
+                if (Tri.IsTrue(shape.AnimationSettings.Animate))
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        public int GetClickIndex()
+        {
+            return clickIndex;
+        }
+
+        public void GotoClick(int Index)
+        {
+            int count = GetClickCount();
+            if (Index < 0 || Index > count)
+            {
+                throw new ArgumentOutOfRangeException("Index", Index, "Click index out of range (0 to " + count + ").");
+            }
+            clickIndex = Index;
+        }
+
+        public Player Player(int ShapeId)
+        {
+            foreach (Shape shape in Slide.Shapes)
+            {
+                if (shape.Id == ShapeId)
+                {
+                    if (shape.Kind != ShapeKind.Media)
+                    {
+                        throw new COMException("Shape " + ShapeId + " is not a media shape.");
+                    }
+                    return shape.Player;
+                }
+            }
+            throw new COMException("No shape with id " + ShapeId + " on the current slide.");
+        }
+
+        public void Exit()
+        {
+            window.Presentation.Application.SlideShowWindows.Remove(window);
+            State = PpSlideShowState.ppSlideShowDone;
+        }
+    }
+}
