@@ -10,8 +10,8 @@ namespace MinoLin
     public class UI_Button : Button
     {
         public static readonly Color DEFAULT_NORMAL = Color.FromArgb(34, 169, 193);
-        public static readonly Color DEFAULT_HOVER = Color.FromArgb(13, 72, 82);
-        public static readonly Color DEFAULT_PRESSED = Color.FromArgb(9, 50, 57);
+        public static readonly Color DEFAULT_HOVER = Color.FromArgb(62, 190, 214);
+        public static readonly Color DEFAULT_PRESSED = Color.FromArgb(24, 128, 147);
         public static readonly Color DEFAULT_DISABLED = Color.FromArgb(160, 160, 160);
         public static readonly Color RED_NORMAL = Color.FromArgb(193, 39, 45);
 
