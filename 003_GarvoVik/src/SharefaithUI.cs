@@ -1268,7 +1268,7 @@ namespace GarvoVik
                         break;
 
                     case "remove":
-                        current_FavoriteResults.FentaroResultObjects.Remove(thisAsset);
+                        current_FavoriteResults.FentaroResultObjects.Remove(GetAssetFromList(current_FavoriteResults, thisAsset.ID));
                         doSave = true;
                         break;
                 }
