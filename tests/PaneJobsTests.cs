@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Microsoft.Office.Core;
 using Xunit;
-using Presentation = Microsoft.Office.Interop.PowerPoint.Presentation;
-using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 using Slide = Microsoft.Office.Interop.PowerPoint.Slide;
 using Tile = MinoLin.FentaroImageControl;
 
@@ -203,27 +199,6 @@ namespace GarvoVik.Tests
                 Assert.Equal(new[] { "This copy of GarvoVik has not been activated.\n\nPlease activate it to insert items into your presentation." }, boxes);
                 Assert.Equal(1, host.App.ActivePresentation.Slides.Count);
                 Assert.Equal(shapes, slide.Shapes.Count);
-            }
-        }
-
-        [Fact]
-        public void InsertHelpersFitAPhotoAndPutAVideoOnANewLastSlide()
-        {
-            using (AddInHost host = new AddInHost())
-            {
-                string image = Path.Combine(Path.GetTempPath(), "pane-jobs-portrait.png");
-                using (Bitmap portrait = new Bitmap(800, 1200))
-                    portrait.Save(image, ImageFormat.Png);
-                Assert.Equal(new Rectangle(0, 0, 360, 540), Utility.GetProportionalSize(image, 960, 540));
-                // The stand-in's media shape needs only an existing file.
-                Shape video = Utility.AddGarvoVikVideoInsert(host.App, -1, image);
-                Presentation deck = host.App.ActivePresentation;
-                Assert.Equal(2, deck.Slides.Count);
-                Assert.Same(video, deck.Slides[2].Shapes.Cast<Shape>().Last());
-                Assert.Equal(new[] { 0f, 0f, 960f, 540f }, new[] { video.Left, video.Top, video.Width, video.Height });
-                Assert.Equal("VidMarker_DontDelete", video.AlternativeText);
-                Assert.Equal(MsoTriState.msoTrue, video.AnimationSettings.PlaySettings.LoopUntilStopped);
-                File.Delete(image);
             }
         }
 

@@ -164,14 +164,5 @@ namespace GarvoVik.Tests
             Assert.Equal(new[] { "This slide has already been grouped." }, Ui.AnswerMessageBoxes(() => combined = Utility.IsAllreadyCombined(slide, true)).Distinct());
             Assert.True(combined);
         }
-
-        [Fact]
-        public void InsertingIsRefusedUntilActivated()
-        {
-            GarvoVikSettings.IsActivated = false;
-            bool allowed = true;
-            Assert.Contains("has not been activated", Assert.Single(Ui.AnswerMessageBoxes(() => allowed = Utility.CheckVersionActivation(app)).Distinct()));
-            Assert.False(allowed);
-        }
     }
 }
