@@ -152,6 +152,15 @@ namespace GarvoVik
             return entry.ID == thisAsset.ID && entry.SelectedDownloadVariant != null && thisAsset.SelectedDownloadVariant != null && entry.SelectedDownloadVariant.Id == thisAsset.SelectedDownloadVariant.Id;
         }
 
+        private static void RemoveFromList(DalnoZo.AssetResultList downloads, DalnoZo.Asset thisAsset)
+        {
+            foreach (DalnoZo.Asset entry in downloads.FentaroResultObjects.ToArray())
+            {
+                if (IsSameDownload(entry, thisAsset))
+                    downloads.FentaroResultObjects.Remove(entry);
+            }
+        }
+
         /// <summary>
         /// Takes the asset's selected download out of the saved list and the given one, and
         /// deletes its file.
@@ -164,21 +173,11 @@ namespace GarvoVik
             lock (listLock)
             {
                 DalnoZo.AssetResultList downloads = GetDownloadList_FromCache();
-                foreach (DalnoZo.Asset entry in downloads.FentaroResultObjects.ToArray())
-                {
-                    if (IsSameDownload(entry, thisAsset))
-                        downloads.FentaroResultObjects.Remove(entry);
-                }
+                RemoveFromList(downloads, thisAsset);
                 GarvoVikSettings.Cache_Downloads = SaveList(downloads);
             }
             if (currentDownloads != null)
-            {
-                foreach (DalnoZo.Asset entry in currentDownloads.FentaroResultObjects.ToArray())
-                {
-                    if (IsSameDownload(entry, thisAsset))
-                        currentDownloads.FentaroResultObjects.Remove(entry);
-                }
-            }
+                RemoveFromList(currentDownloads, thisAsset);
             DeleteFile(GetDownloadPath(thisAsset));
         }
         #endregion

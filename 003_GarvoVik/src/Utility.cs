@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -166,7 +165,6 @@ namespace GarvoVik
         [Flags]
         public enum AssocF
         {
-            None = 0,
             Verify = 0x40
         }
 

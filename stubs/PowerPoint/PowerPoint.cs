@@ -59,6 +59,37 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
     }
 
+    // Every collection here counts from 1, and enumerates over a copy so that it may change
+    // inside a foreach.
+    public abstract class OneBasedList<T> : IEnumerable<T>
+    {
+        internal readonly List<T> Items = new List<T>();
+
+        public int Count
+        {
+            get { return Items.Count; }
+        }
+
+        public T this[int index]
+        {
+            get
+            {
+                Tri.CheckIndex(index, Items.Count);
+                return Items[index - 1];
+            }
+        }
+
+        public IEnumerator<T> GetEnumerator()
+        {
+            return new List<T>(Items).GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+
     public class Application
     {
         private int lastShapeId;
@@ -85,39 +116,18 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
     }
 
-    public class Presentations : IEnumerable<Presentation>
+    public class Presentations : OneBasedList<Presentation>
     {
         private readonly Application application;
-        private readonly List<Presentation> items = new List<Presentation>();
 
         internal Presentations(Application application)
         {
             this.application = application;
         }
 
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public Presentation this[int index]
-        {
-            get
-            {
-                Tri.CheckIndex(index, items.Count);
-                return items[index - 1];
-            }
-        }
-
         public Presentation Add(MsoTriState WithWindow = MsoTriState.msoTrue)
         {
-            Presentation presentation = new Presentation(application);
-            items.Add(presentation);
-            if (Tri.IsTrue(WithWindow))
-            {
-                application.ActivePresentation = presentation;
-            }
-            return presentation;
+            return Adopt(new Presentation(application), WithWindow);
         }
 
         // The stand-in's deck file is plain UTF-8 text: each line becomes a slide holding one
@@ -134,7 +144,13 @@ namespace Microsoft.Office.Interop.PowerPoint
                     48f, 48f, presentation.PageSetup.SlideWidth - 96f, presentation.PageSetup.SlideHeight - 96f);
                 box.TextFrame.TextRange.Text = line;
             }
-            items.Add(presentation);
+            return Adopt(presentation, WithWindow);
+        }
+
+        // A presentation opened with a window becomes the active one.
+        private Presentation Adopt(Presentation presentation, MsoTriState WithWindow)
+        {
+            Items.Add(presentation);
             if (Tri.IsTrue(WithWindow))
             {
                 application.ActivePresentation = presentation;
@@ -144,21 +160,11 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         internal void Remove(Presentation presentation)
         {
-            items.Remove(presentation);
+            Items.Remove(presentation);
             if (application.ActivePresentation == presentation)
             {
-                application.ActivePresentation = items.Count > 0 ? items[items.Count - 1] : null;
+                application.ActivePresentation = Items.Count > 0 ? Items[Items.Count - 1] : null;
             }
-        }
-
-        public IEnumerator<Presentation> GetEnumerator()
-        {
-            return new List<Presentation>(items).GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 
@@ -218,7 +224,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public CustomLayouts CustomLayouts { get; private set; }
     }
 
-    public class CustomLayouts
+    public class CustomLayouts : OneBasedList<CustomLayout>
     {
         private static readonly string[] DefaultNames =
         {
@@ -227,27 +233,11 @@ namespace Microsoft.Office.Interop.PowerPoint
             "Title and Vertical Text", "Vertical Title and Text"
         };
 
-        private readonly List<CustomLayout> items = new List<CustomLayout>();
-
         internal CustomLayouts()
         {
             foreach (string name in DefaultNames)
             {
-                items.Add(new CustomLayout(name));
-            }
-        }
-
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public CustomLayout this[int index]
-        {
-            get
-            {
-                Tri.CheckIndex(index, items.Count);
-                return items[index - 1];
+                Items.Add(new CustomLayout(name));
             }
         }
     }
@@ -276,28 +266,13 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
     }
 
-    public class Slides : IEnumerable<Slide>
+    public class Slides : OneBasedList<Slide>
     {
         private readonly Presentation presentation;
-        private readonly List<Slide> items = new List<Slide>();
 
         internal Slides(Presentation presentation)
         {
             this.presentation = presentation;
-        }
-
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public Slide this[int index]
-        {
-            get
-            {
-                Tri.CheckIndex(index, items.Count);
-                return items[index - 1];
-            }
         }
 
         public Slide AddSlide(int Index, CustomLayout pCustomLayout)
@@ -306,24 +281,14 @@ namespace Microsoft.Office.Interop.PowerPoint
             {
                 throw new ArgumentNullException("pCustomLayout");
             }
-            Tri.CheckIndex(Index, items.Count + 1);
+            Tri.CheckIndex(Index, Items.Count + 1);
             Slide slide = new Slide(presentation, pCustomLayout);
-            items.Insert(Index - 1, slide);
-            for (int i = 0; i < items.Count; i++)
+            Items.Insert(Index - 1, slide);
+            for (int i = 0; i < Items.Count; i++)
             {
-                items[i].SlideIndex = i + 1;
+                Items[i].SlideIndex = i + 1;
             }
             return slide;
-        }
-
-        public IEnumerator<Slide> GetEnumerator()
-        {
-            return new List<Slide>(items).GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 
@@ -398,33 +363,16 @@ namespace Microsoft.Office.Interop.PowerPoint
         public Shapes Shapes { get; private set; }
     }
 
-    public class SlideRange : IEnumerable<Slide>
+    public class SlideRange : OneBasedList<Slide>
     {
-        private readonly List<Slide> items;
-
         internal SlideRange(List<Slide> slides)
         {
-            items = new List<Slide>(slides);
-        }
-
-        public int Count
-        {
-            get { return items.Count; }
+            Items.AddRange(slides);
         }
 
         public int SlideIndex
         {
-            get { return items[0].SlideIndex; }
-        }
-
-        public IEnumerator<Slide> GetEnumerator()
-        {
-            return new List<Slide>(items).GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
+            get { return Items[0].SlideIndex; }
         }
     }
 
@@ -471,12 +419,10 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
     }
 
-    public class Shapes : IEnumerable<Shape>
+    public class Shapes : OneBasedList<Shape>
     {
         // The one shape last copied by Shape.Copy, shared by the whole process.
         internal static Shape Clipboard;
-
-        private readonly List<Shape> items = new List<Shape>();
 
         internal Shapes(Slide slide)
         {
@@ -485,20 +431,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
 
         internal Slide Slide { get; private set; }
-
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public Shape this[int index]
-        {
-            get
-            {
-                Tri.CheckIndex(index, items.Count);
-                return items[index - 1];
-            }
-        }
 
         public Placeholders Placeholders { get; private set; }
 
@@ -563,16 +495,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             return new ShapeRange(new List<Shape> { shape });
         }
 
-        public IEnumerator<Shape> GetEnumerator()
-        {
-            return new List<Shape>(items).GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
-
         internal void AddPlaceholder(string name, float left, float top, float width, float height)
         {
             Shape shape = NewShape(ShapeKind.Placeholder, name);
@@ -582,7 +504,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         internal void Remove(Shape shape)
         {
-            items.Remove(shape);
+            Items.Remove(shape);
             Placeholders.Items.Remove(shape);
         }
 
@@ -590,56 +512,24 @@ namespace Microsoft.Office.Interop.PowerPoint
         {
             int id = Slide.Presentation.Application.NextShapeId();
             Shape shape = new Shape(this, kind, id, baseName + " " + id);
-            items.Add(shape);
+            Items.Add(shape);
             return shape;
         }
     }
 
-    public class Placeholders
+    public class Placeholders : OneBasedList<Shape>
     {
-        internal readonly List<Shape> Items = new List<Shape>();
-
         internal Placeholders()
         {
         }
-
-        public int Count
-        {
-            get { return Items.Count; }
-        }
-
-        public Shape this[int index]
-        {
-            get
-            {
-                Tri.CheckIndex(index, Items.Count);
-                return Items[index - 1];
-            }
-        }
     }
 
-    public class ShapeRange
+    public class ShapeRange : OneBasedList<Shape>
     {
-        private readonly List<Shape> items;
-
         internal ShapeRange(List<Shape> shapes)
         {
-            items = shapes;
+            Items.AddRange(shapes);
             Fill = new FillFormat();
-        }
-
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public Shape this[int index]
-        {
-            get
-            {
-                Tri.CheckIndex(index, items.Count);
-                return items[index - 1];
-            }
         }
 
         public FillFormat Fill { get; private set; }
@@ -977,46 +867,20 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
     }
 
-    public class SlideShowWindows : IEnumerable<SlideShowWindow>
+    public class SlideShowWindows : OneBasedList<SlideShowWindow>
     {
-        private readonly List<SlideShowWindow> items = new List<SlideShowWindow>();
-
         internal SlideShowWindows()
         {
         }
 
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public SlideShowWindow this[int index]
-        {
-            get
-            {
-                Tri.CheckIndex(index, items.Count);
-                return items[index - 1];
-            }
-        }
-
-        public IEnumerator<SlideShowWindow> GetEnumerator()
-        {
-            return new List<SlideShowWindow>(items).GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
-
         internal void Add(SlideShowWindow window)
         {
-            items.Add(window);
+            Items.Add(window);
         }
 
         internal void Remove(SlideShowWindow window)
         {
-            items.Remove(window);
+            Items.Remove(window);
         }
     }
 
