@@ -78,7 +78,7 @@ namespace GarvoVik.Tests
             {
                 for (int n = 1; n <= 3; n++)
                     Box(slides[s + 1], "Song:" + n, "Verse " + n, n > 1);
-                videos[s] = slides[s + 1].Shapes.AddMediaObject2(clip, MsoTriState.msoFalse, MsoTriState.msoTrue, 0, 0);
+                videos[s] = slides[s + 1].Shapes.AddMediaObject2(clip, MsoTriState.msoFalse, MsoTriState.msoTrue, 0, 0, 480, 270);
                 videos[s].AlternativeText = "VidMarker_DontDelete";
             }
             Box(slides[2], "CountDownTimer_DontDelete:5", "05");

@@ -4,10 +4,7 @@ namespace Microsoft.Office.Core
     public enum MsoTriState
     {
         msoTrue = -1,
-        msoFalse = 0,
-        msoCTrue = 1,
-        msoTriStateMixed = -2,
-        msoTriStateToggle = -3
+        msoFalse = 0
     }
 
     public enum MsoTextOrientation

@@ -15,24 +15,17 @@ namespace Microsoft.Office.Interop.PowerPoint
     public enum PpParagraphAlignment
     {
         ppAlignLeft = 1,
-        ppAlignCenter = 2,
-        ppAlignRight = 3,
-        ppAlignJustify = 4
+        ppAlignCenter = 2
     }
 
     public enum PpSlideShowState
     {
-        ppSlideShowRunning = 1,
-        ppSlideShowPaused = 2,
-        ppSlideShowBlackScreen = 3,
-        ppSlideShowWhiteScreen = 4,
-        ppSlideShowDone = 5
+        ppSlideShowRunning = 1
     }
 
     public enum PpPlayerState
     {
         ppPlaying = 0,
-        ppPaused = 1,
         ppStopped = 2,
         ppNotReady = 3
     }
@@ -41,7 +34,7 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         public static bool IsTrue(MsoTriState value)
         {
-            return value == MsoTriState.msoTrue || value == MsoTriState.msoCTrue;
+            return value == MsoTriState.msoTrue;
         }
 
         public static MsoTriState From(bool value)
@@ -125,9 +118,9 @@ namespace Microsoft.Office.Interop.PowerPoint
             this.application = application;
         }
 
-        public Presentation Add(MsoTriState WithWindow = MsoTriState.msoTrue)
+        public Presentation Add()
         {
-            return Adopt(new Presentation(application), WithWindow);
+            return Adopt(new Presentation(application), MsoTriState.msoTrue);
         }
 
         // The stand-in's deck file is plain UTF-8 text: each line becomes a slide holding one
@@ -209,9 +202,9 @@ namespace Microsoft.Office.Interop.PowerPoint
             SlideHeight = 540f;
         }
 
-        public float SlideWidth { get; set; }
+        public float SlideWidth { get; private set; }
 
-        public float SlideHeight { get; set; }
+        public float SlideHeight { get; private set; }
     }
 
     public class Master
@@ -226,30 +219,21 @@ namespace Microsoft.Office.Interop.PowerPoint
 
     public class CustomLayouts : OneBasedList<CustomLayout>
     {
-        private static readonly string[] DefaultNames =
-        {
-            "Title Slide", "Title and Content", "Section Header", "Two Content", "Comparison",
-            "Title Only", "Blank", "Content with Caption", "Picture with Caption",
-            "Title and Vertical Text", "Vertical Title and Text"
-        };
-
+        // As many layouts as PowerPoint's default master holds.
         internal CustomLayouts()
         {
-            foreach (string name in DefaultNames)
+            for (int i = 0; i < 11; i++)
             {
-                Items.Add(new CustomLayout(name));
+                Items.Add(new CustomLayout());
             }
         }
     }
 
     public class CustomLayout
     {
-        internal CustomLayout(string name)
+        internal CustomLayout()
         {
-            Name = name;
         }
-
-        public string Name { get; set; }
     }
 
     public class Design
@@ -282,7 +266,7 @@ namespace Microsoft.Office.Interop.PowerPoint
                 throw new ArgumentNullException("pCustomLayout");
             }
             Tri.CheckIndex(Index, Items.Count + 1);
-            Slide slide = new Slide(presentation, pCustomLayout);
+            Slide slide = new Slide(presentation);
             Items.Insert(Index - 1, slide);
             for (int i = 0; i < Items.Count; i++)
             {
@@ -296,10 +280,9 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         private readonly ShapeRange background;
 
-        internal Slide(Presentation presentation, CustomLayout layout)
+        internal Slide(Presentation presentation)
         {
             Presentation = presentation;
-            Layout = layout;
             Shapes = new Shapes(this);
             FollowMasterBackground = MsoTriState.msoTrue;
             background = new ShapeRange(new List<Shape>());
@@ -309,8 +292,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
 
         internal Presentation Presentation { get; private set; }
-
-        internal CustomLayout Layout { get; private set; }
 
         public int SlideIndex { get; internal set; }
 
@@ -331,7 +312,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public NotesPage NotesPage { get; private set; }
 
         // Writes a small blank PNG whatever the filter name says.
-        public void Export(string FileName, string FilterName, int ScaleWidth = 0, int ScaleHeight = 0)
+        public void Export(string FileName, string FilterName, int ScaleWidth, int ScaleHeight)
         {
             int width = ScaleWidth > 0 ? ScaleWidth : 96;
             int height = ScaleHeight > 0 ? ScaleHeight : 54;
@@ -356,8 +337,9 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal NotesPage(Slide slide)
         {
             Shapes = new Shapes(slide);
-            Shapes.AddPlaceholder("Slide Image Placeholder", 48f, 72f, 432f, 243f);
-            Shapes.AddPlaceholder("Notes Placeholder", 48f, 340f, 432f, 280f);
+            // The slide image, then the notes.
+            Shapes.AddPlaceholder(48f, 72f, 432f, 243f);
+            Shapes.AddPlaceholder(48f, 340f, 432f, 280f);
         }
 
         public Shapes Shapes { get; private set; }
@@ -407,11 +389,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             }
         }
 
-        public void Unselect()
-        {
-            slides.Clear();
-        }
-
         internal void SelectSlide(Slide slide)
         {
             slides.Clear();
@@ -436,51 +413,34 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         public Shape AddTextbox(MsoTextOrientation Orientation, float Left, float Top, float Width, float Height)
         {
-            Shape shape = NewShape(ShapeKind.TextBox, "TextBox");
+            Shape shape = NewShape(ShapeKind.TextBox);
             shape.SetBounds(Left, Top, Width, Height);
             return shape;
         }
 
-        // A width or height of -1 means the picture's own pixel size.
         public Shape AddPicture(string FileName, MsoTriState LinkToFile, MsoTriState SaveWithDocument,
-            float Left, float Top, float Width = -1, float Height = -1)
+            float Left, float Top, float Width, float Height)
         {
             if (!File.Exists(FileName))
             {
                 throw new FileNotFoundException("The picture file was not found.", FileName);
             }
-            if (Width == -1 || Height == -1)
-            {
-                using (Image image = Image.FromFile(FileName))
-                {
-                    if (Width == -1)
-                    {
-                        Width = image.Width;
-                    }
-                    if (Height == -1)
-                    {
-                        Height = image.Height;
-                    }
-                }
-            }
-            Shape shape = NewShape(ShapeKind.Picture, "Picture");
+            Shape shape = NewShape(ShapeKind.Picture);
             shape.FileName = FileName;
             shape.SetBounds(Left, Top, Width, Height);
             return shape;
         }
 
-        // Video sizes are not read; -1 gives a 480 x 270 frame.
-        public Shape AddMediaObject2(string FileName, MsoTriState LinkToFile = MsoTriState.msoFalse,
-            MsoTriState SaveWithDocument = MsoTriState.msoTrue, float Left = 0, float Top = 0,
-            float Width = -1, float Height = -1)
+        public Shape AddMediaObject2(string FileName, MsoTriState LinkToFile, MsoTriState SaveWithDocument,
+            float Left, float Top, float Width, float Height)
         {
             if (!File.Exists(FileName))
             {
                 throw new FileNotFoundException("The media file was not found.", FileName);
             }
-            Shape shape = NewShape(ShapeKind.Media, "Media");
+            Shape shape = NewShape(ShapeKind.Media);
             shape.FileName = FileName;
-            shape.SetBounds(Left, Top, Width == -1 ? 480f : Width, Height == -1 ? 270f : Height);
+            shape.SetBounds(Left, Top, Width, Height);
             return shape;
         }
 
@@ -490,28 +450,22 @@ namespace Microsoft.Office.Interop.PowerPoint
             {
                 throw new COMException("Clipboard is empty or contains data which may not be pasted here.");
             }
-            Shape shape = NewShape(Clipboard.Kind, Clipboard.Kind.ToString());
+            Shape shape = NewShape(Clipboard.Kind);
             shape.CopyFrom(Clipboard);
             return new ShapeRange(new List<Shape> { shape });
         }
 
-        internal void AddPlaceholder(string name, float left, float top, float width, float height)
+        internal void AddPlaceholder(float left, float top, float width, float height)
         {
-            Shape shape = NewShape(ShapeKind.Placeholder, name);
+            Shape shape = NewShape(ShapeKind.Placeholder);
             shape.SetBounds(left, top, width, height);
             Placeholders.Items.Add(shape);
         }
 
-        internal void Remove(Shape shape)
-        {
-            Items.Remove(shape);
-            Placeholders.Items.Remove(shape);
-        }
-
-        private Shape NewShape(ShapeKind kind, string baseName)
+        private Shape NewShape(ShapeKind kind)
         {
             int id = Slide.Presentation.Application.NextShapeId();
-            Shape shape = new Shape(this, kind, id, baseName + " " + id);
+            Shape shape = new Shape(this, kind, id);
             Items.Add(shape);
             return shape;
         }
@@ -541,16 +495,12 @@ namespace Microsoft.Office.Interop.PowerPoint
         {
         }
 
-        // The last picture given to UserPicture.
-        internal string PictureFile { get; private set; }
-
         public void UserPicture(string PictureFile)
         {
             if (!File.Exists(PictureFile))
             {
                 throw new FileNotFoundException("The picture file was not found.", PictureFile);
             }
-            this.PictureFile = PictureFile;
         }
     }
 
@@ -568,12 +518,11 @@ namespace Microsoft.Office.Interop.PowerPoint
         private Player player;
 
         // A shape on a slide.
-        internal Shape(Shapes parent, ShapeKind kind, int id, string name)
+        internal Shape(Shapes parent, ShapeKind kind, int id)
         {
             this.parent = parent;
             Kind = kind;
             Id = id;
-            Name = name;
             AlternativeText = "";
             TextFrame = new TextFrame();
             TextEffect = new TextEffectFormat(TextFrame.TextRange);
@@ -582,7 +531,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         // A detached copy kept on the clipboard.
         private Shape(Shape source)
-            : this(null, source.Kind, source.Id, source.Name)
+            : this(null, source.Kind, source.Id)
         {
             CopyFrom(source);
         }
@@ -593,8 +542,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal string FileName { get; set; }
 
         public int Id { get; private set; }
-
-        public string Name { get; set; }
 
         public float Left { get; set; }
 
@@ -623,11 +570,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             Shapes.Clipboard = new Shape(this);
         }
 
-        public void Delete()
-        {
-            parent.Remove(this);
-        }
-
         internal Player Player
         {
             get
@@ -648,7 +590,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             Height = height;
         }
 
-        // Copies everything but the id, name and slide.
+        // Copies everything but the id and slide.
         internal void CopyFrom(Shape source)
         {
             FileName = source.FileName;
@@ -782,7 +724,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         public string Text
         {
             get { return range.Text; }
-            set { range.Text = value; }
         }
     }
 
@@ -877,11 +818,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         {
             Items.Add(window);
         }
-
-        internal void Remove(SlideShowWindow window)
-        {
-            Items.Remove(window);
-        }
     }
 
     public class SlideShowWindow
@@ -909,7 +845,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             Slide = window.Presentation.Slides[1];
         }
 
-        public PpSlideShowState State { get; set; }
+        public PpSlideShowState State { get; private set; }
 
         public Slide Slide { get; private set; }
 
@@ -962,12 +898,6 @@ namespace Microsoft.Office.Interop.PowerPoint
                 }
             }
             throw new COMException("No shape with id " + ShapeId + " on the current slide.");
-        }
-
-        public void Exit()
-        {
-            window.Presentation.Application.SlideShowWindows.Remove(window);
-            State = PpSlideShowState.ppSlideShowDone;
         }
     }
 }

@@ -20,11 +20,6 @@ namespace Microsoft.Office.Tools
             get { return items.Count; }
         }
 
-        public CustomTaskPane this[int index]
-        {
-            get { return items[index]; }
-        }
-
         public CustomTaskPane Add(UserControl control, string title)
         {
             if (control == null)
@@ -61,8 +56,6 @@ namespace Microsoft.Office.Tools
     public class CustomTaskPane
     {
         private Form form;
-        private bool closing;
-        private int? width;
 
         internal CustomTaskPane(UserControl control, string title)
         {
@@ -100,34 +93,12 @@ namespace Microsoft.Office.Tools
             }
         }
 
-        // Before the first show this is the width asked for, or the control's width.
-        public int Width
-        {
-            get
-            {
-                if (form != null && !form.IsDisposed)
-                {
-                    return form.Width;
-                }
-                return width ?? Control.Width;
-            }
-            set
-            {
-                width = value;
-                if (form != null && !form.IsDisposed)
-                {
-                    form.Width = value;
-                }
-            }
-        }
-
         internal void CloseWindow()
         {
             if (form == null || form.IsDisposed)
             {
                 return;
             }
-            closing = true;
             // Take the control out first so disposing the form does not dispose it too.
             form.Controls.Remove(Control);
             form.Close();
@@ -139,23 +110,8 @@ namespace Microsoft.Office.Tools
             form = new Form();
             form.Text = Title;
             form.ClientSize = Control.Size;
-            if (width.HasValue)
-            {
-                form.Width = width.Value;
-            }
             Control.Dock = DockStyle.Fill;
             form.Controls.Add(Control);
-            form.FormClosing += Form_FormClosing;
-        }
-
-        // Closing by the user only hides the pane, so it can be shown again.
-        private void Form_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            if (!closing && e.CloseReason == CloseReason.UserClosing)
-            {
-                e.Cancel = true;
-                form.Hide();
-            }
         }
     }
 }

@@ -53,12 +53,7 @@ namespace ShareFaithClient
             {
                 return ApiResponse<string>.Fail(ErrorTypes.TokenRejected, TokenAdvice);
             }
-            IEnumerable<XElement> found = OfType(assetType);
-            if (!string.IsNullOrEmpty(category))
-            {
-                found = found.Where(a => a.Elements("category").Any(c => (string)c.Attribute("id") == category));
-            }
-            found = found.OrderByDescending(a => (string)a.Attribute("date"), StringComparer.Ordinal)
+            IEnumerable<XElement> found = OfType(assetType).OrderByDescending(a => (string)a.Attribute("date"), StringComparer.Ordinal)
                 .ThenByDescending(a => ParseOr((string)a.Attribute("id"), 0));
             return ListReply(found.Take(Math.Max(0, ParseOr(count, 32))));
         }
