@@ -147,6 +147,21 @@ namespace GarvoVik
             return DalnoZo.Variants.DOWNLOAD_STATE.NONE;
         }
 
+        /// <summary>
+        /// Loads the saved downloads list, lets change alter it and saves it, all under one lock
+        /// so the download thread and the pane do not overwrite each other. Returns the list saved.
+        /// </summary>
+        private static DalnoZo.AssetResultList ChangeSavedDownloads(Action<DalnoZo.AssetResultList> change)
+        {
+            lock (listLock)
+            {
+                DalnoZo.AssetResultList downloads = GetDownloadList_FromCache();
+                change(downloads);
+                GarvoVikSettings.Cache_Downloads = SaveList(downloads);
+                return downloads;
+            }
+        }
+
         private static bool IsSameDownload(DalnoZo.Asset entry, DalnoZo.Asset thisAsset)
         {
             return entry.ID == thisAsset.ID && entry.SelectedDownloadVariant != null && thisAsset.SelectedDownloadVariant != null && entry.SelectedDownloadVariant.Id == thisAsset.SelectedDownloadVariant.Id;
@@ -170,12 +185,7 @@ namespace GarvoVik
             if (thisAsset.SelectedDownloadVariant == null)
                 return;
 
-            lock (listLock)
-            {
-                DalnoZo.AssetResultList downloads = GetDownloadList_FromCache();
-                RemoveFromList(downloads, thisAsset);
-                GarvoVikSettings.Cache_Downloads = SaveList(downloads);
-            }
+            ChangeSavedDownloads(downloads => RemoveFromList(downloads, thisAsset));
             if (currentDownloads != null)
                 RemoveFromList(currentDownloads, thisAsset);
             DeleteFile(GetDownloadPath(thisAsset));
@@ -195,13 +205,7 @@ namespace GarvoVik
             thisVariant.DownloadState = DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADING;
             thisAsset.SelectedDownloadVariant = thisVariant;
 
-            DalnoZo.AssetResultList downloads;
-            lock (listLock)
-            {
-                downloads = GetDownloadList_FromCache();
-                downloads.FentaroResultObjects.Add(thisAsset);
-                GarvoVikSettings.Cache_Downloads = SaveList(downloads);
-            }
+            DalnoZo.AssetResultList downloads = ChangeSavedDownloads(saved => saved.FentaroResultObjects.Add(thisAsset));
 
             string downloadPath = GetDownloadPath(thisAsset);
             WebClient client = new WebClient();
@@ -220,16 +224,14 @@ namespace GarvoVik
                     return;
                 }
 
-                lock (listLock)
+                ChangeSavedDownloads(saved =>
                 {
-                    DalnoZo.AssetResultList savedDownloads = GetDownloadList_FromCache();
-                    foreach (DalnoZo.Asset entry in savedDownloads.FentaroResultObjects)
+                    foreach (DalnoZo.Asset entry in saved.FentaroResultObjects)
                     {
                         if (IsSameDownload(entry, thisAsset))
                             entry.SelectedDownloadVariant.DownloadState = DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADED;
                     }
-                    GarvoVikSettings.Cache_Downloads = SaveList(savedDownloads);
-                }
+                });
                 thisVariant.DownloadState = DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADED;
                 thisPane.Sync_All_ImageButtonDownloadState(thisAsset, SharefaithUI.CURRENT_TAB_FUNCTION.DOWNLOADS, DalnoZo.Variants.DOWNLOAD_STATE.DOWNLOADED, true);
                 thisPane.DownloadAnimation_FromThread();

@@ -421,27 +421,13 @@ namespace Microsoft.Office.Interop.PowerPoint
         public Shape AddPicture(string FileName, MsoTriState LinkToFile, MsoTriState SaveWithDocument,
             float Left, float Top, float Width, float Height)
         {
-            if (!File.Exists(FileName))
-            {
-                throw new FileNotFoundException("The picture file was not found.", FileName);
-            }
-            Shape shape = NewShape(ShapeKind.Picture);
-            shape.FileName = FileName;
-            shape.SetBounds(Left, Top, Width, Height);
-            return shape;
+            return AddFileShape(ShapeKind.Picture, "picture", FileName, Left, Top, Width, Height);
         }
 
         public Shape AddMediaObject2(string FileName, MsoTriState LinkToFile, MsoTriState SaveWithDocument,
             float Left, float Top, float Width, float Height)
         {
-            if (!File.Exists(FileName))
-            {
-                throw new FileNotFoundException("The media file was not found.", FileName);
-            }
-            Shape shape = NewShape(ShapeKind.Media);
-            shape.FileName = FileName;
-            shape.SetBounds(Left, Top, Width, Height);
-            return shape;
+            return AddFileShape(ShapeKind.Media, "media", FileName, Left, Top, Width, Height);
         }
 
         public ShapeRange Paste()
@@ -460,6 +446,19 @@ namespace Microsoft.Office.Interop.PowerPoint
             Shape shape = NewShape(ShapeKind.Placeholder);
             shape.SetBounds(left, top, width, height);
             Placeholders.Items.Add(shape);
+        }
+
+        // A picture or media shape showing the file, which must exist.
+        private Shape AddFileShape(ShapeKind kind, string what, string fileName, float left, float top, float width, float height)
+        {
+            if (!File.Exists(fileName))
+            {
+                throw new FileNotFoundException("The " + what + " file was not found.", fileName);
+            }
+            Shape shape = NewShape(kind);
+            shape.FileName = fileName;
+            shape.SetBounds(left, top, width, height);
+            return shape;
         }
 
         private Shape NewShape(ShapeKind kind)
