@@ -7,14 +7,15 @@ namespace GarvoVik.Tests
 {
     public class DalnoZoTests
     {
-        // One <asset> as the service writes it; extraPreviews go inside asset_image_preview_urls.
-        private static string AssetXml(string id, string type, string extraPreviews)
+        // One <asset> as the service writes it; extraPreviews go inside asset_image_preview_urls,
+        // children (variants, categories) after it.
+        private static string AssetXml(string id, string type, string extraPreviews, string children = "")
         {
             return "<asset><id>" + id + "</id><name>Asset " + id + "</name><asset_type>" + type + "</asset_type>"
                 + "<create_date>2020</create_date><site>sf</site><site_link>s</site_link>"
                 + "<label>L</label><keywords>k</keywords><description>D " + id + "</description><favorites>3</favorites><downloads>4</downloads><rating>5</rating>"
                 + "<asset_image_preview_urls><small_preview>s.jpg</small_preview>"
-                + "<medium_preview>m.jpg</medium_preview>" + extraPreviews + "</asset_image_preview_urls></asset>";
+                + "<medium_preview>m.jpg</medium_preview>" + extraPreviews + "</asset_image_preview_urls>" + children + "</asset>";
         }
 
         [Fact]
@@ -22,9 +23,8 @@ namespace GarvoVik.Tests
         {
             string slides = "<slide_small>/9/img_slide-1.jpg</slide_small><slide_small>/9/img_slide-2.jpg</slide_small>"
                 + "<slide_large>/9/slide-1.jpg</slide_large><slide_large>/9/slide-2.jpg</slide_large>";
-            string xml = "<asset_info>" + AssetXml("9", "13", slides)
-                + "<variants><variant><v_id>91</v_id><v_desc>PPT SD</v_desc><v_extension>ppt</v_extension><v_size>2 MB</v_size></variant>"
-                + "<variant><v_id>92</v_id><v_desc>PPT HD</v_desc><v_extension>ppt</v_extension><v_size>5 MB</v_size></variant></variants></asset_info>";
+            string xml = "<asset_info>" + AssetXml("9", "13", slides, "<variants>" + VariantXml("91", "PPT SD", "ppt")
+                + VariantXml("92", "PPT HD", "ppt") + "</variants>") + "</asset_info>";
 
             Asset asset = new Asset(xml);
             Assert.Equal(new[] { "9", "Asset 9", "D 9", "13" }, new[] { asset.ID, asset.Name, asset.Description, asset.AssetType_Number });
@@ -36,14 +36,26 @@ namespace GarvoVik.Tests
             Assert.Equal(2, asset.Variants.Count);
             Assert.Equal(new object[] { 92, "PPT HD", "ppt", "PPT", Variants.DOWNLOAD_STATE.NONE },
                 new object[] { hd.Id, hd.Description, hd.Extension, hd.VariantAppName, hd.DownloadState });
+
+            // The downloads list gives this asset's listed variant once, with its state.
+            AssetResultList downloads = new AssetResultList();
+            foreach (string id in new[] { "8", "9" })
+                downloads.FentaroResultObjects.Add(new Asset { ID = id, SelectedDownloadVariant = new Variants(id + "2", "", "ppt", "") { DownloadState = Variants.DOWNLOAD_STATE.DOWNLOADING } });
+            Variants listed = (Variants)Assert.Single(Variants.GetVariants_ForThisAsset(downloads, asset));
+            Assert.Equal(new object[] { 92, Variants.DOWNLOAD_STATE.DOWNLOADING }, new object[] { listed.Id, listed.DownloadState });
+        }
+
+        private static string VariantXml(string id, string description, string extension)
+        {
+            return "<variant><v_id>" + id + "</v_id><v_desc>" + description + "</v_desc><v_extension>" + extension + "</v_extension><v_size>2 MB</v_size></variant>";
         }
 
         [Fact]
         public void AListReplyTypesEachAssetByItsNumberAndDropsABrokenOne()
         {
             string xml = "<asset_list>"
-                + AssetXml("1", "28", "<large_preview>l1.jpg</large_preview>")
-                + AssetXml("2", "8", "<large_preview>l2</large_preview>")
+                + AssetXml("1", "28", "<large_preview>l1.jpg</large_preview>", "<variants>" + VariantXml("11", "JPG", "jpg") + "</variants>")
+                + AssetXml("2", "8", "<large_preview>l2</large_preview>", "<variants>" + VariantXml("21", "JPG SD", "jpg") + VariantXml("22", "JPG HD", "jpg") + "</variants>")
                 + AssetXml("3", "13", "")
                 + AssetXml("4", "32", "")
                 + AssetXml("5", "17", "<movie_preview>m5.mp4</movie_preview>")
@@ -56,6 +68,10 @@ namespace GarvoVik.Tests
                 Type.POWERPOINT, Type.VIDEO, Type.OTHER }, assets.Select(a => a.AssetType_Enum).ToArray());
             Assert.Equal("l1.jpg", assets[0].Preview_Large);
             Assert.Equal("m5.mp4", assets[4].Preview_Movie);
+            // Each asset keeps its own variants.
+            Assert.Equal(new[] { "11" }, assets[0].Variants.Cast<Variants>().Select(v => v.Id.ToString()));
+            Assert.Equal(new[] { "21", "22" }, assets[1].Variants.Cast<Variants>().Select(v => v.Id.ToString()));
+            Assert.Empty(assets[2].Variants);
         }
 
         [Fact]

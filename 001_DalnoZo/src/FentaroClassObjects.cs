@@ -125,11 +125,10 @@ namespace DalnoZo
             Rating = thisNode.SelectSingleNode("def:rating", xmlnsManager).InnerText;
             // parse variants
             // create a node list for variant info
-            XmlNodeList xVariantNodeList = XLoader.DocumentElement.SelectNodes("//def:variant", xmlnsManager);
+            XmlNodeList xVariantNodeList = thisNode.SelectNodes(".//def:variant", xmlnsManager);
             this.Variants = new ArrayList();
-            // Every variant element anywhere in the document is read, not only those under
-            // thisNode. A single asset reply therefore yields its own list, while every asset in a
-            // list reply receives the same full set.
+            // Only the variant elements under thisNode are read, so each asset in a list reply
+            // keeps its own set.
             foreach (XmlNode variantNode in xVariantNodeList)
             {
                 // A variant missing any of the four child elements throws when InnerText is read,
@@ -151,7 +150,7 @@ namespace DalnoZo
 
             // parse categories
             // create a node list for categories
-            XmlNodeList xCategoryNodeList = XLoader.DocumentElement.SelectNodes("//def:category", xmlnsManager);
+            XmlNodeList xCategoryNodeList = thisNode.SelectNodes(".//def:category", xmlnsManager);
             this.Categories = new ArrayList();
             foreach (XmlNode categoryNode in xCategoryNodeList)
             {
@@ -354,8 +353,6 @@ namespace DalnoZo
                 // parse asset information
                 try
                 {
-                    // The whole document is passed along with each node because variants and
-                    // categories are looked up from the document root.
                     Asset thisAsset = new Asset(thisNode, xmlMan, xmlDoc);
                     ret_objects.Add(thisAsset);
 
@@ -556,7 +553,8 @@ namespace DalnoZo
 
         // Helper Methods            
 
-        // Returns all variants for this asset
+        // Returns the asset's variants that the downloads list holds, as listed there (with their
+        // download state), each once.
         public static System.Collections.ArrayList GetVariants_ForThisAsset(AssetResultList currentDownloadsList, Asset rawAsset)
         {
             System.Collections.ArrayList returnThis = new System.Collections.ArrayList();
@@ -570,7 +568,8 @@ namespace DalnoZo
                     foreach (Object thisObj in rawAsset.Variants)
                     {
                         Variants thisVariant = (Variants)thisObj;
-                        returnThis.Add(thisAssetResult.SelectedDownloadVariant);
+                        if (thisAssetResult.SelectedDownloadVariant != null && thisAssetResult.SelectedDownloadVariant.Id == thisVariant.Id)
+                            returnThis.Add(thisAssetResult.SelectedDownloadVariant);
                     }
                 }
             }
