@@ -615,6 +615,8 @@ namespace MinoLin
             {
                 components.Dispose();
             }
+            if (disposing)
+                tip.Dispose();
             base.Dispose(disposing);
         }
 
