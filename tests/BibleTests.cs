@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace GarvoVik.Tests
@@ -46,6 +48,18 @@ namespace GarvoVik.Tests
             Assert.Equal(new[] { "King James Version", "KJV", "KJV.xml" }, new[] { kjv.Full_Name, kjv.Abbreviation, kjv.Library_Name });
             kjv.SetTranslationLibrary();
             Assert.Equal(31 + 6 + 36, kjv.XML_Library.Descendants("ThisVerse").Count());
+
+            // A listing with no entry gives an empty list: a copy of the add-in in its own folder
+            // reads that folder's listing.
+            string folder = Path.Combine(Path.GetTempPath(), "GarvoVikEmptyListing");
+            Directory.CreateDirectory(Path.Combine(folder, "includes", "BibleTranslations"));
+            File.WriteAllText(Path.Combine(folder, "includes", "BibleTranslations", "Translations.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><Translations />");
+            File.Copy(typeof(BibleTranslations).Assembly.Location, Path.Combine(folder, "GarvoVik.dll"), true);
+            System.Type copy = System.Reflection.Assembly.LoadFile(Path.Combine(folder, "GarvoVik.dll")).GetType("GarvoVik.BibleTranslations");
+            object empty = System.Activator.CreateInstance(copy);
+            Task<int> count = Task.Run(() => { copy.GetMethod("GetAvailableTranslations").Invoke(empty, null); return ((System.Collections.ArrayList)copy.GetProperty("Translation_List").GetValue(empty)).Count; });
+            Assert.True(count.Wait(5000));
+            Assert.Equal(0, count.Result);
         }
 
         [Fact]
@@ -58,6 +72,10 @@ namespace GarvoVik.Tests
             AssertVerse(Query("john 3:16-18"), "john", "3", "16", "18");
             AssertVerse(Query("gen 1:3"), "Genesis", "1", "3", "--");
             AssertVerse(Query("ps 23"), "Psalms", "23", "--", "--");
+            AssertVerse(Query("philem 1:5"), "Philemon", "1", "5", "--");
+            // "apocalipsis" holds "ps"; Psalms has a Spanish name too.
+            Assert.Equal(new[] { "Revelation", "Salmos" }, new[] { BibleSearch.ReturnBookName_ByAbreviation_Contains("Apocalipsis", false),
+                BibleSearch.ReturnBookName_TranslateSpanish_EnglishBase("Psalms", false) });
             // Spanish book names are read as references for the Spanish (RV) translation.
             BibleTranslations rv = new BibleTranslations { Abbreviation = "RV", Library_Name = "KJV.xml" };
             AssertVerse(new SearchParameters(rv, "juan 3:16", "Any", "--", "--"), "john", "3", "16", "--");

@@ -63,6 +63,12 @@ namespace GarvoVik.Tests
                 Assert.Equal(42, host.Tiles(Results).Count);
                 Assert.True(host.Get<FlowLayoutPanel>(Results).Visible);
                 Assert.False(host.Get<Label>("lblSharefaithNoService_Search").Visible);
+                // 32 wheat photos: the page after the first comes back empty and the first stays shown.
+                Search(host, "Stock Photos", "wheat");
+                ScrollToEnd(host);
+                Assert.Equal(32, host.Tiles(Results).Count);
+                Assert.True(host.Get<FlowLayoutPanel>(Results).Visible);
+                Assert.False(host.Get<Label>("lblSharefaithNoService_Search").Visible);
             }
         }
 
@@ -182,6 +188,22 @@ namespace GarvoVik.Tests
                 Assert.Empty(host.Tiles(Downloads));
                 Assert.Empty(Cache.GetDownloadList_FromCache().FentaroResultObjects);
                 Assert.False(File.Exists(file));
+            }
+        }
+
+        [Fact]
+        public void AVariantTheServiceDoesNotHaveIsNotLeftDownloading()
+        {
+            using (AddInHost host = new AddInHost(signedIn: true))
+            {
+                Search(host, "Stock Photos", "sunrise");
+                Tile tile = host.Tiles(Results)[0];
+                tile.VariantDownloadId = "999";
+                List<string> boxes = Ui.AnswerMessageBoxes(() => host.Raise("newSfImageControl_VariantBtnClicked", tile, EventArgs.Empty));
+                Assert.Equal("Oops, that item could not be downloaded.  Please contact customer service if you feel this is an error", boxes.Last());
+                Assert.False(Find(tile, "box_downloading").Visible);
+                Assert.True(Find(tile, "box_search_buttons").Visible);
+                Assert.Empty(Cache.GetDownloadList_FromCache().FentaroResultObjects);
             }
         }
 

@@ -59,15 +59,14 @@ namespace GarvoVik.Tests
                 + Result("2", "How Great Thou Art", "False", new[] { "Carl Boberg" }, new[] { "Bb" })
                 + Result("3", "Broken", "1", new[] { "X" }, new[] { "C" }) + "</Results></SearchResponse>");
             List<SearchResults> songs = results.SearchResultObjects.Cast<SearchResults>().ToList();
-            Assert.Equal(3, songs.Count);
+            // A result that cannot be read is left out.
+            Assert.Equal(2, songs.Count);
             Assert.Equal(new[] { "1", "Amazing Grace", "10", "John Newton, Edwin Excell" }, new[] { songs[0].ID, songs[0].Title, songs[0].SongNumber, songs[0].AuthorString });
             Assert.Equal(new object[] { "G", "F" }, songs[0].Keys.ToArray());
             Assert.True(songs[0].HasChordSheet && songs[0].HasLyrics && !songs[0].HasHymnSheet);
             Assert.Equal("How Great Thou Art", songs[1].Title);
             Assert.False(songs[1].HasChordSheet);
             Assert.Equal(new object[] { "Carl Boberg" }, songs[1].Authors.ToArray());
-            // A result that cannot be read is kept, empty.
-            Assert.Null(songs[2].Title);
         }
 
         [Fact]
@@ -93,6 +92,8 @@ namespace GarvoVik.Tests
             foreach (int i in new[] { 4, 1, 3, 1 })
                 controls.Add(new Control { Name = "x~" + Lyrics.SongSelectLyric_Formating((LyricParts)song.LyricParts[i], true, settings) });
             Assert.Equal(new[] { "Title Title", "Ending 1", "Chorus 1", "Bridge ", "Chorus 1" }, Order(song, controls));
+            // A chorus that carries its header keeps one header when headers are kept.
+            Assert.Equal("(CHORUS) \r\nMy chains are gone", Lyrics.SongSelectLyric_Formating(new LyricParts("(CHORUS) | My chains are gone", "Chorus", "1"), true, settings));
         }
 
         [Fact]

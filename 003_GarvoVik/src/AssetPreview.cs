@@ -114,6 +114,8 @@ namespace GarvoVik
 			{
 				if (Globals.ThisAddIn.IsDebugMode)
 					MessageBox.Show("Preview Image Loading Error " + "\n\nMessage: " + ex.Message + "\n\nStack Trace:\n" + ex.StackTrace + "\n\nInner Exception:\n" + ex.InnerException);
+				else
+					MessageBox.Show("A problem occurred trying to preview that item.  If this issue persist contact Customer Support.");
 			}
 
 			// This runs after the catch, so the Close button is placed even when the download or
@@ -393,6 +395,7 @@ namespace GarvoVik
             this.Controls.Add(this.lblHeading);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.KeyPreview = true;
             this.Name = "AssetPreview";
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.Text = "Preview";

@@ -539,11 +539,13 @@ namespace GarvoVik
                 return "Job";
 
 
+            // The abbreviation stays "Ps": ReturnChapterName strips it from the query, and the
+            // book lookup knows Psalms only by "ps".
             if (englishBookName.Contains("ps"))
                 if (returnAbbrev)
                     return "Ps";
                 else
-                    return "Psalms";
+                    return "Salmos";
 
 
             if (englishBookName.Contains("prov"))
@@ -960,6 +962,14 @@ namespace GarvoVik
                 return "Job";
 
 
+            // "apocalipsis" contains "ps", so Revelation is tested before Psalms.
+            if (incPhrase.Contains("rev") | incPhrase.Contains("apoc"))
+                if (returnAbbrev)
+                    return "Rev";
+                else
+                    return "Revelation";
+
+
             if (incPhrase.Contains("ps"))
                 if (returnAbbrev)
                     return "Ps";
@@ -1171,6 +1181,15 @@ namespace GarvoVik
                     return "Ephesians";
 
 
+            // "philem" must be tested before "phil", since "philemon" contains "phil" and would
+            // otherwise come back as Philippians.
+            if (incPhrase.Contains("philem") | incPhrase.Contains("filemón"))
+                if (returnAbbrev)
+                    return "Philem";
+                else
+                    return "Philemon";
+
+
             if (incPhrase.Contains("phil") | incPhrase.Contains("fili"))
                 if (returnAbbrev)
                     return "Phil";
@@ -1216,13 +1235,6 @@ namespace GarvoVik
                 return "Titus";
 
 
-            if (incPhrase.Contains("philem") | incPhrase.Contains("filemón"))
-                if (returnAbbrev)
-                    return "Philem";
-                else
-                    return "Philemon";
-
-
             if (incPhrase.Contains("heb"))
                 if (returnAbbrev)
                     return "Heb";
@@ -1250,13 +1262,6 @@ namespace GarvoVik
 
             if (incPhrase.Contains("jude") | incPhrase.Contains("judas"))
                 return "Jude";
-
-
-            if (incPhrase.Contains("rev") | incPhrase.Contains("apoc"))
-                if (returnAbbrev)
-                    return "Rev";
-                else
-                    return "Revelation";
 
 
             // An empty string is returned when no key is found in the phrase; callers get a

@@ -49,8 +49,9 @@ namespace GarvoVik
             // ThisVersion, which the loop condition depends on.
             reader.WhitespaceHandling = WhitespaceHandling.None;
 
-            // This skips the declaration and wrapper elements up to the first entry.
-            while (reader.Name != "ThisVersion")
+            // This skips the declaration and wrapper elements up to the first entry, or to the end
+            // of a file that lists none.
+            while (reader.Name != "ThisVersion" && !reader.EOF)
             {
                 reader.Read();
             }

@@ -109,7 +109,8 @@ namespace GarvoVik
         }
           
         /// <summary>
-        /// Resets every display and insert option to its default value and persists the result.
+        /// Resets every display and insert option to its default value and, when save is true,
+        /// persists the result.
         /// </summary>
         public void SetDefault(bool save)
         {
@@ -131,7 +132,8 @@ namespace GarvoVik
             this.Bible_Insert_Group_Quotes = true;
             this.Bible_Insert_Pre_Formating = 0;
             this.Bible_Insert_Attemp_Resize = false;
-            this.Save();
+            if (save == true)
+                this.Save();
         }
 
         /// <summary>

@@ -249,10 +249,9 @@ namespace GarvoVik
                     addVal += 1;
                 }
 
-                // With no verses the chorus is added once here; the earlier title-alone slide then
-                // stands before it. GetThisLyric returns null when there is no chorus, so the list
-                // can hold a null.
-                if (gotNumber == 0)
+                // With no verses the chorus, if there is one, is added once here; the earlier
+                // title-alone slide then stands before it.
+                if (gotNumber == 0 && IsLyricExist(thisSong, "Chorus", 1, false))
                 {
                     customInsertedLyrics.Add(GetThisLyric(thisSong, "Chorus", 1));
                 }
@@ -454,8 +453,9 @@ namespace GarvoVik
             }
             else
             {
-                // When headers are kept, only choruses get an extra "(CHORUS)" line prepended.
-                if (thisLyric.PartType == "Chorus")
+                // When headers are kept, only choruses get a "(CHORUS)" line prepended, unless the
+                // lyric already carries its header.
+                if (thisLyric.PartType == "Chorus" && !tmpS1.Contains(tmpS2))
                 {
                     tmpS1 = "(CHORUS)\r\n" + tmpS1;
                 }            
@@ -484,10 +484,9 @@ namespace GarvoVik
                 // header; anything else leaves the type as "Misc".
                 if ((lyric.IndexOf('(') != -1 & lyric.IndexOf(')') != -1 & lyric.IndexOf('(') < 3))
                 {
-                    // The second Substring argument is a length, not an end index; it works out
-                    // because '(' sits at index 0–2, so "(VERSE 1)" gives length 8 and yields
-                    // "(VERSE 1" before the parentheses are stripped.
-                    ret = lyric.Substring(lyric.IndexOf('('), lyric.IndexOf(')'));
+                    // The second Substring argument is a length, so "(VERSE 1)" gives "(VERSE 1"
+                    // before the parentheses are stripped.
+                    ret = lyric.Substring(lyric.IndexOf('('), lyric.IndexOf(')') - lyric.IndexOf('('));
                     ret = ret.Replace("(", "");
                     ret = ret.Replace(")", "");
                     ret = String_CapName(ret);

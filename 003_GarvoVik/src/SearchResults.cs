@@ -193,13 +193,12 @@ namespace GarvoVik
                 SearchResults result = new SearchResults();
 
                 // Any failure while reading a result, such as a missing child element making
-                // SelectSingleNode return null, is swallowed, and the partly filled result is
-                // still added below. Fields set before the failure keep their values; the rest
-                // stay at defaults (false, null or empty lists).
+                // SelectSingleNode return null, is swallowed, and the partly filled result is left
+                // out; only results read in full are added.
                 try
                 {
                     // Convert.ToBoolean accepts only "True" or "False" text (any case, surrounding
-                    // whitespace allowed); "1" or "0" throws and ends this result early.
+                    // whitespace allowed); "1" or "0" throws and drops this result.
                     result.HasChordSheet = Convert.ToBoolean(sitenode.SelectSingleNode("def:HasChordSheet", nsmgr).InnerText);
                     result.HasHymnSheet = Convert.ToBoolean(sitenode.SelectSingleNode("def:HasHymnSheet", nsmgr).InnerText);
                     result.HasLyrics = Convert.ToBoolean(sitenode.SelectSingleNode("def:HasLyrics", nsmgr).InnerText);
@@ -215,14 +214,13 @@ namespace GarvoVik
                     // The Keys list is filled in place; only the authors also get a combined
                     // string kept.
                     DalnoZo.Asset.ProcessNodeStringArrays(sitenode, nsmgr, "Keys", "Key", result.Keys);
+                    arraylist.Add(result);
                 }
 
                 catch (Exception)
                 {
 
                 }
-
-                arraylist.Add(result);
             }
             return arraylist;
         }

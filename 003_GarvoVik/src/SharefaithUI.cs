@@ -624,8 +624,8 @@ namespace GarvoVik
                 //resume the layout, the panel wont update its view with the images until it resumes
                 targetResultsPanel.ResumeLayout();
 
-                //remove the no results label if the results returned any assets
-                if (theseResults.FentaroResultObjects.Count < 1)
+                //remove the no results label if the panel holds any assets, counting earlier search pages
+                if (targetResultsPanel.Controls.Count < 1)
                 {
                     targetResultsPanel_NoResultsLabel.Visible = true;
                     targetResultsPanel.Visible = false;
@@ -902,6 +902,7 @@ namespace GarvoVik
                     {
                         Cursor.Current = Cursors.Default;
                         MessageBox.Show("Oops, that item could not be downloaded.  Please contact customer service if you feel this is an error");
+                        thisControl.ToggleDownloading(DalnoZo.Variants.DOWNLOAD_STATE.NONE, thisControl.FunctionType);
                         return;
                     }
 
@@ -2326,8 +2327,8 @@ namespace GarvoVik
                     // result is assigned back so the box repaints.
                     using (Graphics grf = Graphics.FromImage(img))
                     {
-                        Pen p = new Pen(System.Drawing.Color.FromArgb(alpha, 255, 255, 255), (float)img.Width);
-                        grf.DrawLine(p, -1, -1, img.Width, img.Height);
+                        using (Pen p = new Pen(System.Drawing.Color.FromArgb(alpha, 255, 255, 255), (float)img.Width))
+                            grf.DrawLine(p, -1, -1, img.Width, img.Height);
                         grf.Save();
                     }
                     imgDownloadImage.Image = img;

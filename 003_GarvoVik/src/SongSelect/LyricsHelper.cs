@@ -69,9 +69,8 @@ namespace GarvoVik.SongSelect
                     incVerse += 1;
                 }
 
-                // With no verses, chorus 1 is added without the existence check used inside the
-                // loop.
-                if (countVerse == 0)
+                // With no verses, chorus 1 is added if it exists, as inside the loop.
+                if (countVerse == 0 && IsLyricExist(thisSong, "Chorus", 1, false))
                     arrayToSend.Add(GetThisLyric(thisSong, "Chorus", 1));
 
                 // bypassNumCheck is set because GetThisLyric matches an Ending whatever its
@@ -289,7 +288,7 @@ namespace GarvoVik.SongSelect
 
             if (songSelectSettings.SongSelect_RemoveSongPartHeaders)
                 lyric = lyric.Replace(strToReplace, "");
-            else if (thisLyric.partType == "Chorus")
+            else if (thisLyric.partType == "Chorus" && !lyric.Contains(strToReplace))
                 lyric = "(CHORUS)\r\n" + lyric;
 
             // "(VERSE) | Line one| Line two" becomes "Line one\r\nLine two".
