@@ -52,10 +52,11 @@ namespace GarvoVik.Tests
             // A listing with no entry gives an empty list: a copy of the add-in in its own folder
             // reads that folder's listing.
             string folder = Path.Combine(Path.GetTempPath(), "GarvoVikEmptyListing");
-            Directory.CreateDirectory(Path.Combine(folder, "includes", "BibleTranslations"));
-            File.WriteAllText(Path.Combine(folder, "includes", "BibleTranslations", "Translations.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><Translations />");
-            File.Copy(typeof(BibleTranslations).Assembly.Location, Path.Combine(folder, "GarvoVik.dll"), true);
-            System.Type copy = System.Reflection.Assembly.LoadFile(Path.Combine(folder, "GarvoVik.dll")).GetType("GarvoVik.BibleTranslations");
+            string listings = Directory.CreateDirectory(Path.Combine(folder, "includes", "BibleTranslations")).FullName;
+            File.WriteAllText(Path.Combine(listings, "Translations.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><Translations />");
+            string addIn = Path.Combine(folder, "GarvoVik.dll");
+            File.Copy(typeof(BibleTranslations).Assembly.Location, addIn, true);
+            System.Type copy = System.Reflection.Assembly.LoadFile(addIn).GetType("GarvoVik.BibleTranslations");
             object empty = System.Activator.CreateInstance(copy);
             Task<int> count = Task.Run(() => { copy.GetMethod("GetAvailableTranslations").Invoke(empty, null); return ((System.Collections.ArrayList)copy.GetProperty("Translation_List").GetValue(empty)).Count; });
             Assert.True(count.Wait(5000));
