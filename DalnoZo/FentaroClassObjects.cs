@@ -205,17 +205,17 @@ namespace DalnoZo
             XmlNode assetUrlNode = thisNode.SelectSingleNode("def:asset_image_preview_urls", xmlnsManager);
             // A missing preview block or missing small or medium preview throws here. When called
             // from AssetResultList, that drops the whole asset.
-            this.Preview_Small = assetUrlNode.SelectSingleNode("def:small_preview", xmlnsManager).InnerText.ToString();
-            this.Preview_Medium = assetUrlNode.SelectSingleNode("def:medium_preview", xmlnsManager).InnerText.ToString();
+            this.Preview_Small = assetUrlNode.SelectSingleNode("def:small_preview", xmlnsManager).InnerText;
+            this.Preview_Medium = assetUrlNode.SelectSingleNode("def:medium_preview", xmlnsManager).InnerText;
             // OTHER fills no large, movie or slide previews, and those properties stay null.
             switch (this.AssetType_Enum)
             {
                 case ASSET_TYPE.PHOTO:
                 case ASSET_TYPE.BACKGROUND:
-                    this.Preview_Large = assetUrlNode.SelectSingleNode("def:large_preview", xmlnsManager).InnerText.ToString();
+                    this.Preview_Large = assetUrlNode.SelectSingleNode("def:large_preview", xmlnsManager).InnerText;
                     break;
                 case ASSET_TYPE.VIDEO:
-                    this.Preview_Movie = assetUrlNode.SelectSingleNode("def:movie_preview", xmlnsManager).InnerText.ToString();
+                    this.Preview_Movie = assetUrlNode.SelectSingleNode("def:movie_preview", xmlnsManager).InnerText;
                     break;
                 case ASSET_TYPE.POWERPOINT:
                     // get the image preview array
@@ -240,7 +240,7 @@ namespace DalnoZo
                     break;
             }
             // Parsing always starts an asset as not favorited, whatever the reply holds.
-            this.Favorite_Status = DalnoZo.Asset.FAVORITE_STATUS.NOT_FAVORITED;
+            this.Favorite_Status = FAVORITE_STATUS.NOT_FAVORITED;
         }
 
         public static string ProcessNodeStringArrays(XmlNode thisNode, XmlNamespaceManager xmlMan, string parentNode, string searchedNode, ArrayList thisArray)
@@ -353,8 +353,7 @@ namespace DalnoZo
                 // parse asset information
                 try
                 {
-                    Asset thisAsset = new Asset(thisNode, xmlMan, xmlDoc);
-                    ret_objects.Add(thisAsset);
+                    ret_objects.Add(new Asset(thisNode, xmlMan, xmlDoc));
 
                 }
                 catch (Exception e)
@@ -532,13 +531,11 @@ namespace DalnoZo
 
             // The description is left empty, and only the id, extension, size and link come from
             // the reply.
-            Variants returnThis = new Variants(assetDownloadNode.SelectSingleNode("def:v_id", xmlMan).InnerText,
+            return new Variants(assetDownloadNode.SelectSingleNode("def:v_id", xmlMan).InnerText,
             "",
             returned_extension,
             returned_size,
             download_url);
-
-            return returnThis;
         }
 
         /// <summary>
@@ -565,9 +562,8 @@ namespace DalnoZo
                 if (thisAssetResult.ID == rawAsset.ID)
                 {
                     // get the downloaded asset
-                    foreach (Object thisObj in rawAsset.Variants)
+                    foreach (Variants thisVariant in rawAsset.Variants)
                     {
-                        Variants thisVariant = (Variants)thisObj;
                         if (thisAssetResult.SelectedDownloadVariant != null && thisAssetResult.SelectedDownloadVariant.Id == thisVariant.Id)
                             returnThis.Add(thisAssetResult.SelectedDownloadVariant);
                     }

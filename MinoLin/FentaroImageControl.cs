@@ -589,7 +589,7 @@ namespace MinoLin
                 progressBar.Style = ProgressBarStyle.Blocks;
                 lblDownloadPercent.Visible = true;
                 progressBar.Value = e.ProgressPercentage;
-                lblDownloadPercent.Text = string.Format($"{e.ProgressPercentage}%");
+                lblDownloadPercent.Text = $"{e.ProgressPercentage}%";
             }
         }
 
