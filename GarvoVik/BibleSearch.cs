@@ -20,7 +20,7 @@ namespace GarvoVik
         {
             // Stays null when building the query throws, so callers receive null rather than an
             // empty sequence.
-            IEnumerable<Verse> blah = null;
+            IEnumerable<Verse> verses = null;
             try
             {
                 var searchPhrase = searchParams.Search_Query;
@@ -31,7 +31,7 @@ namespace GarvoVik
 
                 // The query is only built here; the filters run when the caller enumerates the
                 // result.
-                blah = from dec in searchParams.CurrentTranslation.XML_Library.Descendants("ThisVerse")
+                verses = from dec in searchParams.CurrentTranslation.XML_Library.Descendants("ThisVerse")
                        where (
                        WhereClause_TextContains(dec.Value, searchPhrase, StringComparison.OrdinalIgnoreCase, searchParams.Enum_SearchType, searchParams.Enum_SearchMethod == SearchParameters.SearchMethod.FUZZY) &
                        WhereClause_BookFilter(searchParams.Filter_Book, dec.Parent.Parent.Attribute("BookName").Value) &
@@ -50,7 +50,7 @@ namespace GarvoVik
 
             // Null here means the query could not be built and a message box has already been
             // shown.
-            return blah;
+            return verses;
         }
         #endregion
 

@@ -31,7 +31,7 @@ namespace GarvoVik
         public void SetTranslationLibrary()
         {
             //Load Translation XMLs
-             XML_Library = XDocument.Load(Path.Combine(new string[] { Cache.getAppInstallPath() + "\\includes\\BibleTranslations\\" + Library_Name }));
+             XML_Library = XDocument.Load(Path.Combine(Cache.getAppInstallPath() + "\\includes\\BibleTranslations\\" + Library_Name));
         }
     
         /// <summary>
@@ -59,19 +59,17 @@ namespace GarvoVik
             while (reader.Name == "ThisVersion")
             {
                
-                BibleTranslations BT = new BibleTranslations();
-               
-                String tFullname = reader["Name"];
+                BibleTranslations translation = new BibleTranslations();
 
                 // ReadElementString reads in document order, so each entry must list FullName,
                 // Abbreviation and LibraryName in exactly that order, or it throws.
                 reader.ReadStartElement("ThisVersion");
-                BT.Full_Name = reader.ReadElementString("FullName");
-                BT.Abbreviation = reader.ReadElementString("Abbreviation");
-                BT.Library_Name = reader.ReadElementString("LibraryName");
+                translation.Full_Name = reader.ReadElementString("FullName");
+                translation.Abbreviation = reader.ReadElementString("Abbreviation");
+                translation.Library_Name = reader.ReadElementString("LibraryName");
                 reader.ReadEndElement();
 
-                Translation_List.Add(BT); 
+                Translation_List.Add(translation); 
             }
 
             reader.Close();

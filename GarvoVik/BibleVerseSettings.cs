@@ -104,7 +104,7 @@ namespace GarvoVik
                 BinaryFormatter formatter = new BinaryFormatter();
                 // The binder limits deserialization to the settings class and Color.
                 formatter.Binder = new SettingsBinder();
-                return (BibleVerseSettings)(formatter.Deserialize(ms));
+                return (BibleVerseSettings)formatter.Deserialize(ms);
             }
         }
           

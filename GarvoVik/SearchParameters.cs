@@ -217,8 +217,7 @@ namespace GarvoVik
                     {
                         return retVerse;// Verse is a range
                     }
-                    int inc = Convert.ToInt32(retVerse);
-                    return inc.ToString();
+                    return Convert.ToInt32(retVerse).ToString();
                 }
                 catch {
                     return "";
@@ -267,16 +266,16 @@ namespace GarvoVik
                 {
                     if (incBook != "")
                     {
-                        string[] arBookFound = incPhrase.Replace(incBook, "").Split(':');
+                        string[] referenceParts = incPhrase.Replace(incBook, "").Split(':');
 
-                        retChap = arBookFound[0].Trim();
+                        retChap = referenceParts[0].Trim();
                         // If what is left still resolves to a book name, the number is taken to
                         // belong to a numbered book, so only part of the book name is stripped.
                         string testChap = BibleSearch.ReturnBookName(retChap);
                         if (testChap != "")
                         {
                             //Numbered books must be treated abreviated.
-                            retChap = arBookFound[0].Replace(arBookFound[0].Substring(0,incBook.Length-1), "").Trim();
+                            retChap = referenceParts[0].Replace(referenceParts[0].Substring(0,incBook.Length-1), "").Trim();
                         }
                     }
                     else
@@ -300,8 +299,7 @@ namespace GarvoVik
                 {///Secondary verification only Numbers will pass
                     // Only whole numbers pass; Convert throws on anything else, which ends in "".
                     // Leading zeros are dropped.
-                    int inc = Convert.ToInt32(retChap);
-                    return inc.ToString();
+                    return Convert.ToInt32(retChap).ToString();
                 }
                 catch
                 {
