@@ -160,8 +160,6 @@ namespace GarvoVik
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.LoadXml(xmlString);
 
-            XmlElement root = xmlDoc.DocumentElement;
-
             // Create a namespace manager for the XmlDocument
             XmlNamespaceManager nameSpace = new XmlNamespaceManager(xmlDoc.NameTable);
             // The prefix "def" is only a local alias; XPath needs a bound prefix to match elements
@@ -238,7 +236,7 @@ namespace GarvoVik
                     else
                     {
                        if (titleAlone == false)
-                            customInsertedLyrics.Add(new LyricParts((GetThisLyric(thisSong, "Verse", addVal + 1, true, songSelectSettings)), "Title/Verse", "Title/Verse"));
+                            customInsertedLyrics.Add(new LyricParts(GetThisLyric(thisSong, "Verse", addVal + 1, true, songSelectSettings), "Title/Verse", "Title/Verse"));
                     }
                     // The first chorus is repeated after every verse, so three verses and one
                     // chorus give V1, C, V2, C, V3, C.
@@ -316,7 +314,7 @@ namespace GarvoVik
         public static string GetThisLyric(Lyrics thisSongV, string type, int incNumber, bool format, SongSelectSettings songSelectSettings)
         {
 
-            string lN = incNumber.ToString();
+            string partNumber = incNumber.ToString();
             string ret = "";
 
             foreach (LyricParts thisLyricPart in thisSongV.LyricParts)
@@ -325,25 +323,25 @@ namespace GarvoVik
                 switch (thisLyricPart.PartType)
                 {
                     case "Verse":
-                        if (lN == thisLyricPart.PartNumber & type == thisLyricPart.PartType)
+                        if (partNumber == thisLyricPart.PartNumber & type == thisLyricPart.PartType)
                         {
                             return SongSelectLyric_Formating(thisLyricPart, format, songSelectSettings);
                         }
                         break;
                     case "Chorus":
-                        if (lN == thisLyricPart.PartNumber & type == thisLyricPart.PartType)
+                        if (partNumber == thisLyricPart.PartNumber & type == thisLyricPart.PartType)
                         {
                             return SongSelectLyric_Formating(thisLyricPart, format, songSelectSettings);
                         }
                         break;
                     case "Refrain":
-                        if (lN == thisLyricPart.PartNumber & type == thisLyricPart.PartType)
+                        if (partNumber == thisLyricPart.PartNumber & type == thisLyricPart.PartType)
                         {
                             return SongSelectLyric_Formating(thisLyricPart, format, songSelectSettings);
                         }
                         break;
                     case "Bridge":
-                        if (lN == thisLyricPart.PartNumber & type == thisLyricPart.PartType)
+                        if (partNumber == thisLyricPart.PartNumber & type == thisLyricPart.PartType)
                         {
                             return SongSelectLyric_Formating(thisLyricPart, format, songSelectSettings);
                         }
@@ -352,7 +350,7 @@ namespace GarvoVik
                     // the last match, so an unrecognised part can be returned even when the
                     // requested type differs.
                     default:
-                        if (lN == thisLyricPart.PartNumber)
+                        if (partNumber == thisLyricPart.PartNumber)
                         {
                             ret = SongSelectLyric_Formating(thisLyricPart, format, songSelectSettings);
                         }
@@ -370,7 +368,7 @@ namespace GarvoVik
         public static LyricParts GetThisLyric(Lyrics thisSongV, string type, int incNumber)
         {
 
-            string lN = incNumber.ToString();
+            string partNumber = incNumber.ToString();
             LyricParts ret = null;
 
             foreach (LyricParts thisLyricPart in thisSongV.LyricParts)
@@ -379,13 +377,13 @@ namespace GarvoVik
                 switch (thisLyricPart.PartType)
                 {
                     case "Verse":
-                        if (lN == thisLyricPart.PartNumber & type == thisLyricPart.PartType)
+                        if (partNumber == thisLyricPart.PartNumber & type == thisLyricPart.PartType)
                         {
                             return thisLyricPart;
                         }
                         break;
                     case "Chorus":
-                        if (lN == thisLyricPart.PartNumber & type == thisLyricPart.PartType)
+                        if (partNumber == thisLyricPart.PartNumber & type == thisLyricPart.PartType)
                         {
                             return thisLyricPart;
                         }
@@ -399,7 +397,7 @@ namespace GarvoVik
                         }
                         break;
                     case "Bridge":
-                        if (lN == thisLyricPart.PartNumber & type == thisLyricPart.PartType)
+                        if (partNumber == thisLyricPart.PartNumber & type == thisLyricPart.PartType)
                         {
                             return thisLyricPart;
                         }
@@ -407,7 +405,7 @@ namespace GarvoVik
                     // Unlisted types, "Refrain" among them, match on number alone and the last
                     // such part wins; null is returned if nothing matches.
                     default:
-                        if (lN == thisLyricPart.PartNumber)
+                        if (partNumber == thisLyricPart.PartNumber)
                         {
                             ret = thisLyricPart;
                         }
@@ -442,22 +440,22 @@ namespace GarvoVik
         public static string SongSelectLyric_Formating(LyricParts thisLyric, bool format, SongSelectSettings songSelectSettings)
         {
 
-            string tmpS1 = thisLyric.Lyrics;
+            string lyric = thisLyric.Lyrics;
             // The header marker has the form "(VERSE) |", using the upper-cased type; it is
             // removed only where the text contains that exact form.
-            string tmpS2 = "(" + thisLyric.PartType.ToUpper() + ") |";
+            string header = "(" + thisLyric.PartType.ToUpper() + ") |";
 
             if (songSelectSettings.SongSelect_RemoveSongPartHeaders)
             {
-                tmpS1 = tmpS1.Replace(tmpS2, "");
+                lyric = lyric.Replace(header, "");
             }
             else
             {
                 // When headers are kept, only choruses get a "(CHORUS)" line prepended, unless the
                 // lyric already carries its header.
-                if (thisLyric.PartType == "Chorus" && !tmpS1.Contains(tmpS2))
+                if (thisLyric.PartType == "Chorus" && !lyric.Contains(header))
                 {
-                    tmpS1 = "(CHORUS)\r\n" + tmpS1;
+                    lyric = "(CHORUS)\r\n" + lyric;
                 }            
             }
 
@@ -465,11 +463,11 @@ namespace GarvoVik
             if (format == true)
             {
                 // "| " separates lines in the service text; formatting turns each into a CRLF.
-                return tmpS1.Replace("| ", "\r\n").Trim();
+                return lyric.Replace("| ", "\r\n").Trim();
             }
             else
             {
-                return tmpS1.Trim();
+                return lyric.Trim();
             }
         }
 
@@ -482,7 +480,7 @@ namespace GarvoVik
             {
                 // Only a marker starting within the first three characters counts as a part
                 // header; anything else leaves the type as "Misc".
-                if ((lyric.IndexOf('(') != -1 & lyric.IndexOf(')') != -1 & lyric.IndexOf('(') < 3))
+                if (lyric.IndexOf('(') != -1 & lyric.IndexOf(')') != -1 & lyric.IndexOf('(') < 3)
                 {
                     // The second Substring argument is a length, so "(VERSE 1)" gives "(VERSE 1"
                     // before the parentheses are stripped.
@@ -550,12 +548,12 @@ namespace GarvoVik
 
         public static string BuildLyricBody_String(Lyrics thisSong, bool addCopyright, bool addDisclaimer, bool addAuthors, bool addCCLI)
         {
-            string first = "";
+            string verses = "";
             string chorus = "";
             string bridge = "";
             string refrain = "";
             string misc = "";
-            bool isVerseOne = true;
+            bool isFirstMisc = true;
 
             foreach (LyricParts thisLyric in thisSong.LyricParts)
             {
@@ -568,12 +566,12 @@ namespace GarvoVik
                         // spacing.
                         if (thisLyric.PartNumber == "1")
                         {
-                            first = thisLyric.Lyrics;
+                            verses = thisLyric.Lyrics;
                             break;
                         }
                         else
                         {
-                            first += "\r\n\r\n" + thisLyric.Lyrics.Trim();
+                            verses += "\r\n\r\n" + thisLyric.Lyrics.Trim();
                         }
                         break;
                     case "Chorus":
@@ -590,7 +588,7 @@ namespace GarvoVik
                     // Every part that is not a Verse or Chorus goes into misc in arrival order
                     // with no heading.
                     default:
-                        if (isVerseOne == true)
+                        if (isFirstMisc == true)
                         {
                             misc = thisLyric.Lyrics;
                         }
@@ -598,9 +596,7 @@ namespace GarvoVik
                         {
                             misc += "\r\n\r\n" + thisLyric.Lyrics.Trim();
                         }
-                        // The flag is named for verses but only tracks whether misc already holds
-                        // text.
-                        isVerseOne = false;
+                        isFirstMisc = false;
                         break;
                 }
 
@@ -627,7 +623,7 @@ namespace GarvoVik
             }
 
             // The line markers are replaced once here after joining all the sections.
-            string ret = (first + chorus + bridge + refrain + misc).Replace("| ", "\r\n");
+            string ret = (verses + chorus + bridge + refrain + misc).Replace("| ", "\r\n");
 
 
             ret += "\r\n";

@@ -171,24 +171,23 @@ namespace GarvoVik
 
         private ArrayList ConstructSearchResult_ObjectArray(string xmlString)
         {
-            ArrayList arraylist = new ArrayList();
+            ArrayList results = new ArrayList();
             XmlDocument xmlDoc = new XmlDocument();
             // Malformed XML throws here and is not caught, so the constructor fails as a whole.
             xmlDoc.LoadXml(xmlString);
-            XmlElement rootNode = xmlDoc.DocumentElement;
 
             XmlNamespaceManager nsmgr = new XmlNamespaceManager(xmlDoc.NameTable);
             // Element names in the response live in this namespace, so every XPath step needs the
             // "def" prefix; without it nothing would match.
             nsmgr.AddNamespace("def", "http://songselectapi.com/v1/types");
 
-            XmlNodeList tnodes;
+            XmlNodeList resultNodes;
 
             // The "//" path finds Result elements at any depth, so no fixed wrapper structure is
             // needed. If none match, the returned list is empty.
-            tnodes = xmlDoc.DocumentElement.SelectNodes("//def:Result", nsmgr);
+            resultNodes = xmlDoc.DocumentElement.SelectNodes("//def:Result", nsmgr);
 
-            foreach (XmlNode sitenode in tnodes)
+            foreach (XmlNode resultNode in resultNodes)
             {
                 SearchResults result = new SearchResults();
 
@@ -199,22 +198,22 @@ namespace GarvoVik
                 {
                     // Convert.ToBoolean accepts only "True" or "False" text (any case, surrounding
                     // whitespace allowed); "1" or "0" throws and drops this result.
-                    result.HasChordSheet = Convert.ToBoolean(sitenode.SelectSingleNode("def:HasChordSheet", nsmgr).InnerText);
-                    result.HasHymnSheet = Convert.ToBoolean(sitenode.SelectSingleNode("def:HasHymnSheet", nsmgr).InnerText);
-                    result.HasLyrics = Convert.ToBoolean(sitenode.SelectSingleNode("def:HasLyrics", nsmgr).InnerText);
-                    result.HasSoundSample = Convert.ToBoolean(sitenode.SelectSingleNode("def:HasSoundSample", nsmgr).InnerText);
-                    result.ID = sitenode.SelectSingleNode("def:ID", nsmgr).InnerText;
-                    result.SongNumber = sitenode.SelectSingleNode("def:SongNumber", nsmgr).InnerText;
-                    result.Title = sitenode.SelectSingleNode("def:Title", nsmgr).InnerText;
+                    result.HasChordSheet = Convert.ToBoolean(resultNode.SelectSingleNode("def:HasChordSheet", nsmgr).InnerText);
+                    result.HasHymnSheet = Convert.ToBoolean(resultNode.SelectSingleNode("def:HasHymnSheet", nsmgr).InnerText);
+                    result.HasLyrics = Convert.ToBoolean(resultNode.SelectSingleNode("def:HasLyrics", nsmgr).InnerText);
+                    result.HasSoundSample = Convert.ToBoolean(resultNode.SelectSingleNode("def:HasSoundSample", nsmgr).InnerText);
+                    result.ID = resultNode.SelectSingleNode("def:ID", nsmgr).InnerText;
+                    result.SongNumber = resultNode.SelectSingleNode("def:SongNumber", nsmgr).InnerText;
+                    result.Title = resultNode.SelectSingleNode("def:Title", nsmgr).InnerText;
 
 
                     //****************special node processing*****************************/
 
-                    result.AuthorString = DalnoZo.Asset.ProcessNodeStringArrays(sitenode, nsmgr, "Authors", "Author", result.Authors);
+                    result.AuthorString = DalnoZo.Asset.ProcessNodeStringArrays(resultNode, nsmgr, "Authors", "Author", result.Authors);
                     // The Keys list is filled in place; only the authors also get a combined
                     // string kept.
-                    DalnoZo.Asset.ProcessNodeStringArrays(sitenode, nsmgr, "Keys", "Key", result.Keys);
-                    arraylist.Add(result);
+                    DalnoZo.Asset.ProcessNodeStringArrays(resultNode, nsmgr, "Keys", "Key", result.Keys);
+                    results.Add(result);
                 }
 
                 catch (Exception)
@@ -222,7 +221,7 @@ namespace GarvoVik
 
                 }
             }
-            return arraylist;
+            return results;
         }
 
     }

@@ -37,25 +37,25 @@ namespace GarvoVik.SongSelect
             ArrayList arrayToSend = new ArrayList();
             SongSelectSettings songSelectSettings = SongSelectSettings.Load();
 
-            bool thisBool = songSelectSettings.SongSelect_SeparateTitleVerse;
+            bool titleAlone = songSelectSettings.SongSelect_SeparateTitleVerse;
 
             if (thisMethod == InsertionMethod.QuickInsert)
             {
                 int countVerse = CountLyricParts(thisSong, "Verse");
                 int incVerse = 0;
 
-                if (thisBool || countVerse == 0)
+                if (titleAlone || countVerse == 0)
                     arrayToSend.Add(new Lyricpart("Title", "Title", "Title"));
 
                 for (int i = 1; i <= countVerse; i++)
                 {
-                    if (incVerse > 0 || thisBool)
+                    if (incVerse > 0 || titleAlone)
                     {
                         // Verses are looked up as numbers 1 to countVerse. A gap in the numbering
                         // makes GetThisLyric fall back to a part of another type, or return null.
                         arrayToSend.Add(GetThisLyric(thisSong, "Verse", incVerse + 1));
                     }
-                    else if (!thisBool)
+                    else if (!titleAlone)
                     {
                         // Only the first verse is merged with the title. It is passed as formatted
                         // text, the same way SongBuilder passes a control's Tag.
