@@ -119,9 +119,9 @@ namespace GarvoVik
             thisShape.TextFrame.TextRange.Font.Bold = Microsoft.Office.Core.MsoTriState.msoTrue;
             thisShape.TextFrame.TextRange.Font.Name = "Arial";
             // E.g. a SlideHeight of 540 gives (540-110)/2 = 215, so Top becomes 145.
-            float _Top = (currentApp.ActivePresentation.PageSetup.SlideHeight - 110F) / 2F;
+            float centredTop = (currentApp.ActivePresentation.PageSetup.SlideHeight - 110F) / 2F;
 
-            thisShape.Top = _Top - 10F - 60F;
+            thisShape.Top = centredTop - 10F - 60F;
             thisShape.TextFrame.WordWrap = Microsoft.Office.Core.MsoTriState.msoFalse;
             // The shape's right edge sits on the slide's horizontal centre.
             thisShape.Left = (currentApp.ActivePresentation.PageSetup.SlideWidth / 2F) - thisShape.Width;

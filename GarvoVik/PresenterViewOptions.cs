@@ -26,27 +26,27 @@ namespace GarvoVik
 			//moves the current virtualSlide # into view
 			try
 			{
-				foreach (SlideShowWindow f in Globals.ThisAddIn.Application.SlideShowWindows)
+				foreach (SlideShowWindow showWindow in Globals.ThisAddIn.Application.SlideShowWindows)
 				{
-					if (f.View.State == PpSlideShowState.ppSlideShowRunning)
+					if (showWindow.View.State == PpSlideShowState.ppSlideShowRunning)
 					{
 						// Countdown slides are left alone entirely, and video playback is not
 						// touched on them.
-						if (Utility.IsCountDownSlide(f.View.Slide)) return;
+						if (Utility.IsCountDownSlide(showWindow.View.Slide)) return;
 						// Only the first running show window is handled; a slide that is not
 						// combined stops the search without moving.
-						if (Utility.IsAllreadyCombined(f.View.Slide) == false) break;
+						if (Utility.IsAllreadyCombined(showWindow.View.Slide) == false) break;
 						// Playback is checked both before and after the jump, because changing the
 						// click can stop a video.
-						Video_EnsurePlayback(f, "start");
-						int curClicks = f.View.GetClickCount();
+						Video_EnsurePlayback(showWindow, "start");
+						int curClicks = showWindow.View.GetClickCount();
 						// Skips the jump rather than asking GotoClick for a click the slide does
 						// not have.
 						if (virtualNum - 1 <= curClicks)
 						{
-							f.View.GotoClick(virtualNum - 1);
+							showWindow.View.GotoClick(virtualNum - 1);
 						}
-						Video_EnsurePlayback(f, "end");
+						Video_EnsurePlayback(showWindow, "end");
 						break;
 					}
 				}
@@ -64,22 +64,22 @@ namespace GarvoVik
 		/// Handles only the first shape whose alternative text holds the video marker; any later
 		/// marked videos are ignored.
 		/// </summary>
-		public static void Video_EnsurePlayback(SlideShowWindow thisSlide, string optionalTag)
+		public static void Video_EnsurePlayback(SlideShowWindow showWindow, string optionalTag)
 		{
 			//this is whould be a last-resort effort to make sure a video is playing at the beginning of the slide
 			Shape checkShape = null;
 			try
 			{
-				if ((thisSlide != null))
+				if (showWindow != null)
 				{
-					for (int i = 1; i <= thisSlide.View.Slide.Shapes.Count; i++)
+					for (int i = 1; i <= showWindow.View.Slide.Shapes.Count; i++)
 					{
-						checkShape = thisSlide.View.Slide.Shapes[i];
+						checkShape = showWindow.View.Slide.Shapes[i];
 						//we just need to know if the video contains "VidMarker_DontDelete," so we can then try to play the video
 						if (checkShape.AlternativeText.Contains("VidMarker_DontDelete"))
 						{
 							//at this point we know we need to play the video
-							PpPlayerState playState = thisSlide.View.Player(checkShape.Id).State;
+							PpPlayerState playState = showWindow.View.Player(checkShape.Id).State;
 							// A video that is already playing is left untouched, so its position
 							// is not reset.
 							if (playState == PpPlayerState.ppPlaying)
@@ -87,7 +87,7 @@ namespace GarvoVik
 								//video is already running
 								break;
 							}
-							Microsoft.Office.Interop.PowerPoint.Player checkPlayer = thisSlide.View.Player(checkShape.Id);
+							Microsoft.Office.Interop.PowerPoint.Player checkPlayer = showWindow.View.Player(checkShape.Id);
 							// Play is tried twice, because the state read right after the first
 							// call may not yet be playing.
 							if (playState != PpPlayerState.ppNotReady)
@@ -192,7 +192,7 @@ namespace GarvoVik
 						}
 					}
                     // Once all the shapes are found, there will be one more shape to add.
-				    if (!(string.IsNullOrEmpty(bestShape)))
+				    if (!string.IsNullOrEmpty(bestShape))
 				    {
                         // The final group is never closed inside the loop, so it is added here. If
                         // its best text is empty, it is dropped.
@@ -207,28 +207,28 @@ namespace GarvoVik
 				        // following the keyboard digit row.
 				        if (counter < 11)
 				        {
-							string mReplacer = counter.ToString();
-							if(mReplacer == "10")
+							string shortcutDigit = counter.ToString();
+							if(shortcutDigit == "10")
 							{
-								mReplacer = "0";
+								shortcutDigit = "0";
 							}
-							sb.Append("Slide " + counter + " (SHIFT " + mReplacer + "): ");
+							sb.Append("Slide " + counter + " (SHIFT " + shortcutDigit + "): ");
 				            sb.Append(FormatSlideTextSnippet(thisSlideText.bestString) + "\n");
 				        }
 				        // Entries 11 to 20 map to CTRL 1 through CTRL 0. Entries from 21 on get no
 				        // line.
 				        if (counter > 10 && counter < 21)
 				        {
-							string mReplacer = (counter - 10).ToString();
-							if (mReplacer == "10")
+							string shortcutDigit = (counter - 10).ToString();
+							if (shortcutDigit == "10")
 							{
-								mReplacer = "0";
+								shortcutDigit = "0";
 							}
-							if(mReplacer == "1")
+							if(shortcutDigit == "1")
 							{
 								sb.Append("\n");//need line-break here
 							}
-							sb.Append("Slide " + counter + " (CTRL " + mReplacer + "): ");
+							sb.Append("Slide " + counter + " (CTRL " + shortcutDigit + "): ");
 				            sb.Append(FormatSlideTextSnippet(thisSlideText.bestString) + "\n");
 				        }
 				        counter += 1;
@@ -259,7 +259,7 @@ namespace GarvoVik
             // reports text.
             if (thisShape.TextFrame.HasText == Microsoft.Office.Core.MsoTriState.msoTrue)
             {
-                if ((thisShape.TextFrame.TextRange.Text != ""))
+                if (thisShape.TextFrame.TextRange.Text != "")
                 {
                     returnString = thisShape.TextFrame.TextRange.Text.Trim();
                 }
@@ -336,11 +336,11 @@ namespace GarvoVik
 			{
 				if (thisSlide.NotesPage.Shapes.Placeholders[2].TextFrame.TextRange.Text.Contains(MAP_SEPERATOR))
 				{
-					string tText = thisSlide.NotesPage.Shapes.Placeholders[2].TextFrame.TextRange.Text;
-					int startText = thisSlide.NotesPage.Shapes.Placeholders[2].TextFrame.TextRange.Text.IndexOf(MAP_SEPERATOR);
-					int endText = thisSlide.NotesPage.Shapes.Placeholders[2].TextFrame.TextRange.Text.LastIndexOf(MAP_SEPERATOR);
+					string notesText = thisSlide.NotesPage.Shapes.Placeholders[2].TextFrame.TextRange.Text;
+					int startIndex = thisSlide.NotesPage.Shapes.Placeholders[2].TextFrame.TextRange.Text.IndexOf(MAP_SEPERATOR);
+					int endIndex = thisSlide.NotesPage.Shapes.Placeholders[2].TextFrame.TextRange.Text.LastIndexOf(MAP_SEPERATOR);
 					// Text between two preview blocks, if there is any, is removed as well.
-					thisSlide.NotesPage.Shapes.Placeholders[2].TextFrame.TextRange.Text = tText.Remove(startText, ((endText + MAP_SEPERATOR.Length) - startText));
+					thisSlide.NotesPage.Shapes.Placeholders[2].TextFrame.TextRange.Text = notesText.Remove(startIndex, ((endIndex + MAP_SEPERATOR.Length) - startIndex));
 				}
 			}
 			catch (Exception ex)
