@@ -9,11 +9,7 @@ using System.Diagnostics;
 using System.IO;
 using Microsoft.Office.Core;
 using System.Collections.Generic;
-using Microsoft.Win32.SafeHandles;
-using System.Runtime.InteropServices;
-using System.Runtime.CompilerServices;
 using GarvoVik.Properties;
-using System.Runtime.ConstrainedExecution;
 using Ionic.Zip;
 using System.Net;
 namespace GarvoVik
@@ -287,7 +283,7 @@ namespace GarvoVik
             // instead of signing in.
             if (GetDevEgg(txtUserName.Text.Trim(), "login"))
             {
-                string g = "";
+                string errorMessage = "";
 
                 // Hidden while the synchronous request runs so it cannot be clicked twice. The
                 // catch below does not rethrow, so the button is always shown again at the end.
@@ -300,20 +296,20 @@ namespace GarvoVik
                 // Example: with all three empty, the message is "Missing UserName".
                 if (ckLogInAgree.Checked == false)
                 {
-                    g = "Please accept the terms";
+                    errorMessage = "Please accept the terms";
                 }
                 if(txtPassword.Text.Trim() == "")
                 {
-                    g = "Missing Password";
+                    errorMessage = "Missing Password";
                 }
                 if(txtUserName.Text.Trim() == "")
                 {
-                    g = "Missing UserName";
+                    errorMessage = "Missing UserName";
                 }
 
                 try
                 {
-                    if (g == "")
+                    if (errorMessage == "")
                     {
                         if (AuthenticateUser(txtUserName.Text.Trim(), txtPassword.Text.Trim()))
                         {
@@ -328,7 +324,7 @@ namespace GarvoVik
                         }
                         else
                         {
-                            g = "We could not authenticate your Sharefaith.com account.  Please try again";
+                            errorMessage = "We could not authenticate your Sharefaith.com account.  Please try again";
                         }
                     }
                 }
@@ -351,10 +347,10 @@ namespace GarvoVik
                     }
                 }
 
-                if (g != "")
+                if (errorMessage != "")
                 {
                     lblLogInError.Visible = true;
-                    lblLogInError.Text = g;
+                    lblLogInError.Text = errorMessage;
                 }
                 Cursor.Current = Cursors.Default;
                 btnLogInConnect.Visible = true; //re-enable the connect button
@@ -591,30 +587,28 @@ namespace GarvoVik
                 targetResultsPanel.SuspendLayout();
 
                 //loop the returned results, building a new image button to support each item
-                DalnoZo.Asset tempAsset;
-                int iiii = 0;
-                foreach (DalnoZo.Asset _thisAsset in theseResults.FentaroResultObjects)
+                int controlIndex = 0;
+                foreach (DalnoZo.Asset thisAsset in theseResults.FentaroResultObjects)
                 {
-                    tempAsset = _thisAsset;
 
                     //force identifier that this asset has been favorited if the call is from search but has nothing to do with downloads
                     if (functionCalled == CURRENT_TAB_FUNCTION.SEARCH)
                     {
-                        if (IsFavorited(tempAsset) == true)
+                        if (IsFavorited(thisAsset) == true)
                         {
-                            tempAsset.Favorite_Status = DalnoZo.Asset.FAVORITE_STATUS.FAVORITED;
+                            thisAsset.Favorite_Status = DalnoZo.Asset.FAVORITE_STATUS.FAVORITED;
                         }
                     }
 
                     //create the new image control and wire up this panels click events
                 
-                    MinoLin.FentaroImageControl newSFImageControl = new MinoLin.FentaroImageControl(tempAsset, (MinoLin.FentaroImageControl.CURRENT_TAB_FUNCTION)functionCalled);
+                    MinoLin.FentaroImageControl newSFImageControl = new MinoLin.FentaroImageControl(thisAsset, (MinoLin.FentaroImageControl.CURRENT_TAB_FUNCTION)functionCalled);
                     WireUpImageControlEvents(functionCalled, newSFImageControl);
                     // Every other control, starting with the first one of this call, gets
                     // IMG_CONTROL_MARGIN, and the rest keep their default margin. The counter
                     // restarts at 0 on each call, so on appended search pages the pattern stays in
                     // step only because a full page has an even count (32).
-                    if ((iiii++ % 2) == 0)
+                    if ((controlIndex++ % 2) == 0)
                     {
                         newSFImageControl.Margin = IMG_CONTROL_MARGIN;
                     }
@@ -1320,21 +1314,21 @@ namespace GarvoVik
 
         public void DoSearch(string sText)
         {
-            SEARCH_TYPE theseResults = SEARCH_TYPE.GENERAL;
+            SEARCH_TYPE searchType = SEARCH_TYPE.GENERAL;
 
             // What's New wins whenever its button is checked, and the text box is ignored for it.
             if (rb_search_whatsnew.Checked == true)
             {
-                theseResults = SEARCH_TYPE.WHATS_NEW;
+                searchType = SEARCH_TYPE.WHATS_NEW;
             }
 
             bool processSearch = false;
-            switch (theseResults)
+            switch (searchType)
             {
                 case SEARCH_TYPE.WHATS_NEW:
                     // What's New only requires that no search is in flight; the text is not
                     // checked.
-                    processSearch = (isSearching) ? false : true;
+                    processSearch = !isSearching;
                     break;
                 case SEARCH_TYPE.GENERAL:
                     // A general search needs at least 3 non-blank characters and no search in
@@ -1361,7 +1355,7 @@ namespace GarvoVik
                     ShareFaithClient.ApiClient _apiClient = Utility.GetApiClient_Sharefaith();
 
                     ShareFaithClient.ApiResponse<string> response  = null;
-                    switch (theseResults)
+                    switch (searchType)
                     {
                         case SEARCH_TYPE.WHATS_NEW:
                             // What's New reads the dropdown directly rather than the locked
@@ -1473,12 +1467,12 @@ namespace GarvoVik
                 }
                 else
                 {
-                    AssetPreview childFormTwo = new AssetPreview(thisAsset, calledFrom);
-                    childFormTwo.classKey = "fromclasskey";
-                    childFormTwo.StartPosition = FormStartPosition.CenterScreen;
-                    childFormTwo.BringToFront();
-                    childFormTwo.Show();
-                    childFormTwo.Focus();
+                    AssetPreview previewForm = new AssetPreview(thisAsset, calledFrom);
+                    previewForm.classKey = "fromclasskey";
+                    previewForm.StartPosition = FormStartPosition.CenterScreen;
+                    previewForm.BringToFront();
+                    previewForm.Show();
+                    previewForm.Focus();
                 }
             }
             catch (Exception ex)
@@ -1564,14 +1558,14 @@ namespace GarvoVik
                 // index, so the first slide of a multi-slide selection is the target. If reading
                 // the selection throws, the exception is swallowed and the last slide stays the
                 // target.
-                dynamic iSlideID = pptApplication.ActivePresentation.Slides.Count;
+                dynamic targetSlideIndex = pptApplication.ActivePresentation.Slides.Count;
 
                 try
                 {
-                    foreach (Microsoft.Office.Interop.PowerPoint.Slide slide in (Microsoft.Office.Interop.PowerPoint.SlideRange)pptApplication.ActiveWindow.Selection.SlideRange)
+                    foreach (Microsoft.Office.Interop.PowerPoint.Slide slide in pptApplication.ActiveWindow.Selection.SlideRange)
                     {
-                        if (slide.SlideIndex < iSlideID)
-                        { iSlideID = slide.SlideIndex; }
+                        if (slide.SlideIndex < targetSlideIndex)
+                        { targetSlideIndex = slide.SlideIndex; }
                     }
                 }
                 catch { }
@@ -1581,7 +1575,7 @@ namespace GarvoVik
                 // In an empty presentation aSlide stays null, and so does thisSlide.
                 if (pptApplication.ActivePresentation.Slides.Count > 0)
                 {
-                    aSlide = ((Slide)(pptApplication.ActivePresentation.Slides[iSlideID]));
+                    aSlide = ((Slide)(pptApplication.ActivePresentation.Slides[targetSlideIndex]));
                 }
 
                 //Global Slide Objective to support all the insertions
@@ -1607,7 +1601,7 @@ namespace GarvoVik
                 {
                     // Stays -1 when reading the selection's slide index throws. The cases below
                     // treat -1 as "no slide selected".
-                    newSlideIndex = (int)(pptApplication.ActiveWindow.Selection.SlideRange.SlideIndex);
+                    newSlideIndex = pptApplication.ActiveWindow.Selection.SlideRange.SlideIndex;
                 }
                 catch { }
 
@@ -1872,7 +1866,7 @@ namespace GarvoVik
             SetImageButtonDownloadStateFromPanel(pnlResultsBox_Favorites, thisAsset.ID, downloadState, outsideThreadCall);
 
             // Search and favourites controls are updated whatever the source tab; the downloads
-            // panel only when the action came from it. There, NOT_DOWNLOADED removes the control
+            // panel only when the action came from it. There, NONE removes the control
             // by variant id, and any other state updates it.
             if (thisTab == CURRENT_TAB_FUNCTION.DOWNLOADS)
             {
@@ -2009,8 +2003,7 @@ namespace GarvoVik
             ShareFaithClient.ApiResponse<string> response = Utility.GetApiClient_Sharefaith().GetAssetInfo(AccessTokenT, "xml", _thisAsset.ID);
             if (response.ErrorType == ErrorTypes.Success)
             {
-                _thisAsset = new DalnoZo.Asset(response.Data.ToString());
-                return _thisAsset;
+                return new DalnoZo.Asset(response.Data.ToString());
             }
             else
             {
@@ -2055,8 +2048,7 @@ namespace GarvoVik
             ShareFaithClient.ApiResponse<string> response = Utility.GetApiClient_Sharefaith().GetAssetInfo(AccessTokenT, "xml", assetId);
             if (response.ErrorType == ErrorTypes.Success)
             {
-                thisAsset = new DalnoZo.Asset(response.Data.ToString());
-                return thisAsset;
+                return new DalnoZo.Asset(response.Data.ToString());
             }
             else
             {
@@ -2217,8 +2209,7 @@ namespace GarvoVik
                         // Uses the text after the first colon, for example "color:#ff0000" gives a
                         // red background. An unparseable value is ignored, but the search is still
                         // skipped.
-                        Color tColor = System.Drawing.ColorTranslator.FromHtml(incT.Split(':')[1]);
-                        pnlMain.BackColor = tColor;
+                        pnlMain.BackColor = System.Drawing.ColorTranslator.FromHtml(incT.Split(':')[1]);
                     }
                     catch { }
                     return false;
@@ -2227,21 +2218,21 @@ namespace GarvoVik
                 {
                     try
                     {
-                        bool IsSynched = false;
+                        bool urlOpened = false;
 
                         if (incT.Contains("http://www"))
                         {
                             Process.Start(incT);
-                            IsSynched = true;
+                            urlOpened = true;
                         }
 
-                        if (incT.Contains("www") && IsSynched == false)
+                        if (incT.Contains("www") && urlOpened == false)
                         {
                             Process.Start("http://" + incT);
-                            IsSynched = true;
+                            urlOpened = true;
                         }
 
-                        if (IsSynched == false)
+                        if (urlOpened == false)
                         {
                             Process.Start("http://www." + incT);
                         }
