@@ -12,7 +12,7 @@ using Tile = MinoLin.FentaroImageControl;
 namespace GarvoVik.Tests
 {
     /// <summary>
-    /// The media library pane's jobs 2 to 10 (PLAN.md), each driven as a user does. Video preview
+    /// The media library pane's jobs, each driven as a user does. Video preview
     /// and the web links are left out: Mono 6.8's Process.Start(url) throws "Cannot find the
     /// specified file" without running xdg-open (mono/mono#19836), so nothing can record them.
     /// </summary>
